@@ -1,0 +1,11 @@
+using FluentValidation;
+
+namespace ECommerce.Application.CartMst.Commands;
+
+public sealed class CreateCartMstCommandValidator : AbstractValidator<CreateCartMstCommand>
+{
+    public CreateCartMstCommandValidator()
+    {
+        RuleFor(command => command.Entity).NotNull();
+    }
+}

@@ -1,0 +1,37 @@
+using static System.Convert;
+
+namespace ECommerce.Application.CouponCategoryMst.Commands;
+
+public sealed class DeleteCouponCategoryMstCommandHandler(IApplicationDbContext context) : IRequestHandler<DeleteCouponCategoryMstCommand, CommandResult<CouponCategoryMstResponse>>
+{
+    public async Task<CommandResult<CouponCategoryMstResponse>> Handle(DeleteCouponCategoryMstCommand request, CancellationToken cancellationToken)
+    {
+        // The id must be "CouponId:CategoryId"; the validator only checks it is not empty, so a
+        // missing part or non-numeric text throws here.
+        var keyParts = request.Id.Split(ToChar(':'));
+        var firstKey = long.Parse(keyParts[0]);
+        var secondKey = long.Parse(keyParts[1]);
+        // Key order must match the entity's composite key: coupon first, then category.
+        var entity = await context.CouponCategoryMsts.FindAsync(new object?[] { firstKey, secondKey }, cancellationToken);
+        var response = new CouponCategoryMstResponse(request.Id);
+
+        if (entity is null)
+            return new CommandResult<CouponCategoryMstResponse>(false, response, "CouponCategoryMst was not found.");
+        // Soft delete: the row stays and drops out of the active list.
+        entity.IsActive = false;
+        entity.ModifiedBy = request.ModifiedBy;
+
+        context.CouponCategoryMsts.Update(entity);
+
+        await context.SaveChangesAsync(cancellationToken);
+        return new CommandResult<CouponCategoryMstResponse>(true, response, "CouponCategoryMst deactivated.");
+    }
+}
+
+public sealed class DeleteCouponCategoryMstCommandValidator : AbstractValidator<DeleteCouponCategoryMstCommand>
+{
+    public DeleteCouponCategoryMstCommandValidator()
+    {
+        RuleFor(command => command.Id).NotEmpty();
+    }
+}

@@ -1,0 +1,10 @@
+namespace ECommerce.Application.CouponCategoryMst.Queries.CouponCategoryMst;
+
+/// <summary>
+/// Takes no parameters; the empty validator lets it pass validation.
+/// </summary>
+public sealed record GetCouponCategoryMstsQuery : IRequest<IReadOnlyList<CouponCategoryMstResponse>>;
+
+public sealed class GetCouponCategoryMstsQueryValidator : AbstractValidator<GetCouponCategoryMstsQuery>
+{
+}

@@ -1,0 +1,9 @@
+using ECommerce.Application.CountryMst.Queries.CountryMst;
+using FluentValidation;
+
+/// <summary>
+/// Has no rules, so every GetCountryMstsQuery passes this validator.
+/// </summary>
+public sealed class GetCountryMstsIdQueryValidator : AbstractValidator<GetCountryMstsQuery>
+{
+}

@@ -1,0 +1,7 @@
+namespace ECommerce.Application.Interfaces
+{
+    public interface IJwtTokenGenerator
+    {
+        string GenerateJwtToken(long userId, string email, string role);
+    }
+}

@@ -1,0 +1,9 @@
+using ECommerce.Application.ProductMst.Response;
+using MediatR;
+
+namespace ECommerce.Application.ProductMst.Queries.ProductMst;
+
+/// <summary>
+/// Takes no parameters, so it always asks for the whole catalogue, with no paging or filter.
+/// </summary>
+public sealed record GetProductMstsQuery : IRequest<IReadOnlyList<ProductMstResponse>>;

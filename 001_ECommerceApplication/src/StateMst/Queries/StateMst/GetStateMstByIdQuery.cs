@@ -1,0 +1,34 @@
+using FluentValidation;
+using MediatR;
+using ECommerce.Application.Interfaces;
+using ECommerce.Application.StateMst.Response;
+using Microsoft.EntityFrameworkCore;
+
+namespace ECommerce.Application.StateMst.Queries.StateMst;
+
+/// <summary>
+/// Only active states are returned; an inactive or unknown id yields null rather than an error.
+/// </summary>
+public sealed class GetStateMstByIdQueryHandler(IApplicationDbContext context) : IRequestHandler<GetStateMstByIdQuery, StateMstResponse?>
+{
+    /// <summary>
+    /// SingleOrDefaultAsync throws if more than one row matches the id.
+    /// </summary>
+    public Task<StateMstResponse?> Handle(GetStateMstByIdQuery request, CancellationToken cancellationToken)
+        => context.StateMsts
+            .AsNoTracking()
+            .Where(entity => entity.StateId == request.StateId && entity.IsActive)
+            .Select(entity => new StateMstResponse(entity.StateId)
+            {
+                CountryId = entity.CountryId,
+                StateCode = entity.StateCode,
+                StateName = entity.StateName,
+                IsActive = entity.IsActive
+            })
+            .SingleOrDefaultAsync(cancellationToken);
+}
+
+public sealed class GetStateMstByIdQueryValidator : AbstractValidator<GetStateMstByIdQuery>
+{
+    public GetStateMstByIdQueryValidator() => RuleFor(command => command.StateId).GreaterThan(0);
+}
