@@ -13,17 +13,14 @@ public class UserTypeMst : BaseEntity
 
     private UserTypeMst() { }
 
-    /// <summary>
-    /// Underscore-suffixed parameter names avoid clashing with the property names.
-    /// </summary>
-    public UserTypeMst(long UserTypeId_, string UserTypeName_, bool IsActive_, long CreatedBy_, DateTime CreatedOn_, long ModifiedBy_, DateTime ModifiedOn_)
+    public UserTypeMst(long userTypeId, string userTypeName, bool isActive, long createdBy, DateTime createdOn, long modifiedBy, DateTime modifiedOn)
     {
-        UserTypeId = UserTypeId_;
-        UserTypeName = UserTypeName_;
-        IsActive = IsActive_;
-        CreatedBy = CreatedBy_;
-        CreatedOn = CreatedOn_;
-        ModifiedBy = ModifiedBy_;
-        ModifiedOn = ModifiedOn_;
+        UserTypeId = userTypeId;
+        UserTypeName = userTypeName;
+        IsActive = isActive;
+        CreatedBy = createdBy;
+        CreatedOn = createdOn;
+        ModifiedBy = modifiedBy;
+        ModifiedOn = modifiedOn;
     }
 }

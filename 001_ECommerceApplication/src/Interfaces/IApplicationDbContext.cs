@@ -1,9 +1,10 @@
-using ECommerce.Domain.Entities;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace ECommerce.Application.Interfaces
 {
+    using ECommerce.Domain.Entities;
+
     public interface IApplicationDbContext
     {
         DatabaseFacade Database { get; }

@@ -1,5 +1,14 @@
 using System.Text.Json;
 using Ecommerce.Api.Models;
+using ECommerce.Application;
+using ECommerce.Application.Behaviours;
+using ECommerce.Application.Interfaces;
+using ECommerce.Domain.Exceptions.BaseException;
+using ECommerce.Infrastructure.Data;
+using FluentValidation;
+using Microsoft.AspNetCore.Diagnostics;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.Configuration;
@@ -14,6 +23,31 @@ namespace Ecommerce.Api
         public void Configure(
           IApplicationBuilder app)
         {
+            using (var scope = app.ApplicationServices.CreateScope())
+            {
+                scope.ServiceProvider.GetRequiredService<ApplicationDbContext>().Database.EnsureCreated();
+            }
+
+            // Refusals of the validators and the handlers' rules answer as ProblemDetails.
+            app.UseExceptionHandler(new ExceptionHandlerOptions
+            {
+                AllowStatusCode404Response = true,
+                ExceptionHandler = async context =>
+                {
+                    var error = context.Features.Get<IExceptionHandlerFeature>()?.Error;
+                    ProblemDetails problem = error switch
+                    {
+                        ValidationException validation => new ValidationProblemDetails(validation.Errors
+                            .GroupBy(failure => failure.PropertyName)
+                            .ToDictionary(group => group.Key, group => group.Select(failure => failure.ErrorMessage).ToArray())),
+                        DomainException or InvalidOperationException => new ProblemDetails { Title = error.Message },
+                        KeyNotFoundException => new ProblemDetails { Status = StatusCodes.Status404NotFound, Title = error.Message },
+                        _ => new ProblemDetails { Status = StatusCodes.Status500InternalServerError, Title = "An unexpected error occurred." }
+                    };
+                    context.Response.StatusCode = problem.Status ??= StatusCodes.Status400BadRequest;
+                    await context.Response.WriteAsJsonAsync<object>(problem);
+                }
+            });
             app.UseSwagger();
             app.UseSwaggerUI();
             app.UseRouting();
@@ -27,7 +61,12 @@ namespace Ecommerce.Api
         public void ConfigureServices(IServiceCollection services)
         {
             ConfigureSolneniaServices(services);
-            services.AddControllers().AddJsonOptions(options =>
+            services.AddMediatR(config => config.RegisterServicesFromAssemblyContaining<ApplicationAssembly>().AddOpenBehavior(typeof(ValidationBehavior<,>)));
+            services.AddValidatorsFromAssemblyContaining<ApplicationAssembly>();
+            services.AddDbContext<ApplicationDbContext>((provider, options) => options.UseNpgsql(provider.GetRequiredService<IConfiguration>().GetConnectionString("DefaultConnection")));
+            services.AddScoped<IApplicationDbContext>(provider => provider.GetRequiredService<ApplicationDbContext>());
+            // Optional text fields of the entities and commands may be left empty.
+            services.AddControllers(options => options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true).AddJsonOptions(options =>
             {
                 options.JsonSerializerOptions.PropertyNameCaseInsensitive = true;
             });
