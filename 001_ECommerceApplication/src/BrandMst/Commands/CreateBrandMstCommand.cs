@@ -11,6 +11,8 @@ using System.Linq.Expressions;
 
 namespace ECommerce.Application.BrandMst.Commands;
 
+public sealed record CreateBrandMstCommand(ECommerce.Domain.Entities.BrandMst Entity) : IRequest<CommandResult<BrandMstResponse>>;
+
 public sealed class CreateBrandMstCommandHandler(IApplicationDbContext context) : IRequestHandler<CreateBrandMstCommand, CommandResult<BrandMstResponse>>
 {
     public async Task<CommandResult<BrandMstResponse>> Handle(CreateBrandMstCommand request, CancellationToken cancellationToken)

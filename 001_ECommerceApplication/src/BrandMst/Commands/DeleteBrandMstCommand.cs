@@ -10,6 +10,8 @@ using System.Linq.Expressions;
 
 namespace ECommerce.Application.BrandMst.Commands;
 
+public sealed record DeleteBrandMstCommand(long Id, long ModifiedBy = 0) : IRequest<CommandResult<BrandMstResponse>>;
+
 public sealed class DeleteBrandMstCommandHandler(IApplicationDbContext context) : IRequestHandler<DeleteBrandMstCommand, CommandResult<BrandMstResponse>>
 {
     public async Task<CommandResult<BrandMstResponse>> Handle(DeleteBrandMstCommand request, CancellationToken cancellationToken)

@@ -10,6 +10,8 @@ using System.Linq.Expressions;
 
 namespace ECommerce.Application.BrandMst.Commands;
 
+public sealed record UpdateBrandMstCommand(long Id, ECommerce.Domain.Entities.BrandMst Entity) : IRequest<CommandResult<BrandMstResponse>>;
+
 public sealed class UpdateBrandMstCommandHandler(IApplicationDbContext context) : IRequestHandler<UpdateBrandMstCommand, CommandResult<BrandMstResponse>>
 {
     public async Task<CommandResult<BrandMstResponse>> Handle(UpdateBrandMstCommand request, CancellationToken cancellationToken)

@@ -5,6 +5,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.ProductMst.Commands;
 
+using ProductImagesMst = ECommerce.Domain.Entities.ProductImagesMst;
+
 internal static class ProductImagePersistence
 {
     private const int MaxImages = 5;

@@ -5,6 +5,9 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.ProductMst.Commands;
 
+using VariantMst = ECommerce.Domain.Entities.VariantMst;
+using VariantOptionMst = ECommerce.Domain.Entities.VariantOptionMst;
+
 internal static class ProductVariantPersistence
 {
     /// <summary>

@@ -28,3 +28,27 @@ public sealed record ProductMstResponse(
     public string MetaDescription { get; init; } = string.Empty;
     public bool IsActive { get; init; }
 }
+
+public static class ProductMstResponseExtensions
+{
+    /// <summary>
+    /// Maps the entity's own fields; CategoryName and BrandName are left empty.
+    /// </summary>
+    public static ProductMstResponse ToResponse(this Domain.Entities.ProductMst entity) => new(entity.PrdId)
+    {
+        SKU = entity.SKU,
+        PrdName = entity.PrdName,
+        Slug = entity.Slug,
+        PrdDescription = entity.PrdDescription,
+        Price = entity.Price,
+        CompareAtPrice = entity.CompareAtPrice,
+        CostPrice = entity.CostPrice,
+        CategoryId = entity.CategoryId,
+        BrandId = entity.BrandId,
+        PrdWeight = entity.PrdWeight,
+        IsFeatured = entity.IsFeatured,
+        MetaTitle = entity.MetaTitle,
+        MetaDescription = entity.MetaDescription,
+        IsActive = entity.IsActive
+    };
+}

@@ -1,5 +1,6 @@
 using System.Text.Json;
 using Ecommerce.Api.Models;
+using Ecommerce.Api.Services;
 using ECommerce.Application;
 using ECommerce.Application.Behaviours;
 using ECommerce.Application.Interfaces;
@@ -50,6 +51,7 @@ namespace Ecommerce.Api
             });
             app.UseSwagger();
             app.UseSwaggerUI();
+            app.UseStaticFiles();
             app.UseRouting();
             app.UseAuthorization();
             app.UseEndpoints(endpoints =>
@@ -73,6 +75,7 @@ namespace Ecommerce.Api
             services.AddEndpointsApiExplorer();
             services.AddSwaggerGen();
             services.AddDistributedMemoryCache();
+            services.AddSingleton<IProductImageStorage, ProductImageStorage>();
         }
     }
 }

@@ -7,6 +7,8 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace ECommerce.Application.BrandMst.Queries.BrandMst;
 
+public sealed record GetBrandMstByIdQuery(long BrandId) : IRequest<BrandMstResponse>;
+
 /// <summary>
 /// Returns only a brand that is active; an inactive or unknown id yields null rather than an error.
 /// </summary>

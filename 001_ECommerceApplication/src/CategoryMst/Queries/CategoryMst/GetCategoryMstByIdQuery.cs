@@ -7,6 +7,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.CategoryMst.Queries.CategoryMst;
 
+public sealed record GetCategoryMstByIdQuery(long CategoryId) : IRequest<CategoryMstResponse?>;
+
 public sealed class GetCategoryMstByIdQueryHandler : IRequestHandler<GetCategoryMstByIdQuery, CategoryMstResponse?>
 {
     private readonly IApplicationDbContext _context;

@@ -6,6 +6,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.ProductImagesMst.Queries.ProductImagesMst;
 
+public sealed record GetProductImagesMstByIdQuery(long PrdImgId) : IRequest<ProductImagesMstResponse>;
+
 public sealed class GetProductImagesMstByIdQueryHandler
     : IRequestHandler<GetProductImagesMstByIdQuery, Response.ProductImagesMstResponse>
 {

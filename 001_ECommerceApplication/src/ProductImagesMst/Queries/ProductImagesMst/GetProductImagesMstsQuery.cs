@@ -10,6 +10,8 @@ using System.Threading.Tasks;
 
 namespace ECommerce.Application.ProductImagesMst.Queries.ProductImagesMst;
 
+public sealed record GetProductImagesMstsQuery(long? ProductId) : IRequest<IReadOnlyList<ProductImagesMstResponse>>;
+
 /// <summary>
 /// Returns active images only, ordered by SortOrder with PrdImgId breaking ties so equal sort
 /// values keep a stable order. A null ProductId lists images for every product.

@@ -20,7 +20,7 @@ public sealed class GetProductMstsQueryHandler : IRequestHandler<GetProductMstsQ
     {
         // Select is the last operator, so EF Core can run ToResponse on the client after loading
         // each row. An empty table gives an empty list, not null.
-        var productMsts = await _context.ProductMst
+        var productMsts = await _context.ProductMsts
         .Select(e => e.ToResponse())
         .ToListAsync(cancellationToken);
 

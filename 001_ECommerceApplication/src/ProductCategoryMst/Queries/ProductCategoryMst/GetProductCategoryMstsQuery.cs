@@ -1,0 +1,6 @@
+using ECommerce.Application.ProductCategoryMst.Response;
+using MediatR;
+
+namespace ECommerce.Application.ProductCategoryMst.Queries.ProductCategoryMst;
+
+public sealed record GetProductCategoryMstsQuery : IRequest<IReadOnlyList<ProductCategoryMstResponse>>;
