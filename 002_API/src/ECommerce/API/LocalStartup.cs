@@ -65,6 +65,8 @@ namespace Ecommerce.Api
             services.AddValidatorsFromAssemblyContaining<ApplicationAssembly>();
             services.AddDbContext<ApplicationDbContext>((provider, options) => options.UseNpgsql(provider.GetRequiredService<IConfiguration>().GetConnectionString("DefaultConnection")));
             services.AddScoped<IApplicationDbContext>(provider => provider.GetRequiredService<ApplicationDbContext>());
+            services.AddSingleton<IPasswordHashNode, Ecommerce.Api.Services.PasswordHashNode>();
+            services.AddSingleton<IJwtTokenGenerator, Ecommerce.Api.Services.JwtTokenGenerator>();
             // Optional text fields of the entities and commands may be left empty.
             services.AddControllers(options => options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true).AddJsonOptions(options =>
             {

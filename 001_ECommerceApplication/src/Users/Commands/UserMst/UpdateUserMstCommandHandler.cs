@@ -22,8 +22,10 @@ public sealed class UpdateUserMstCommandHandler : IRequestHandler<Commands.UserM
 			?? throw new KeyNotFoundException("User was not found.");
 
 		// Any other user with the same email blocks the update; the user's own row is excluded so
-		// they can keep their current email.
-		if (await _context.UserMsts.AnyAsync(item => item.UserId != request.UserId && item.Email == request.Email, cancellationToken))
+		// they can keep their current email. The email is checked as it is stored: trimmed and
+		// lower-cased.
+		string email = request.Email.Trim().ToLowerInvariant();
+		if (await _context.UserMsts.AnyAsync(item => item.UserId != request.UserId && item.Email == email, cancellationToken))
 			throw new InvalidOperationException("A user with this email already exists.");
 
 		// The user type must exist and be active; an inactive type is rejected even if the user
@@ -32,7 +34,7 @@ public sealed class UpdateUserMstCommandHandler : IRequestHandler<Commands.UserM
 			throw new InvalidOperationException("The selected user type does not exist or is inactive.");
 
 		user.UserTypeId = request.UserTypeId;
-		user.Email = request.Email.Trim().ToLowerInvariant();
+		user.Email = email;
 		user.FirstName = request.FirstName.Trim();
 		user.LastName = request.LastName.Trim();
 		user.Phone = request.Phone.Trim();
