@@ -1,7 +1,5 @@
 using ECommerce.Application.StoreMst.Commands;
-using ECommerce.Domain.Entities.TenantEntity;
 using ECommerce.Domain.Exceptions;
-using ECommerce.Domain.Interfaces;
 using FluentValidation;
 using MediatR;
 

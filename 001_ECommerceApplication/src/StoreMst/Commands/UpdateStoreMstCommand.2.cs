@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.StoreMst.Commands;
 
-public sealed record UpdateStoreMstCommand(long StoreId, StoreMstInput Store, long ModifiedBy) : IRequest<CommandResult<StoreMstResponse>>;
-
 public sealed class UpdateStoreMstCommandValidator : AbstractValidator<UpdateStoreMstCommand>
 {
     public UpdateStoreMstCommandValidator()

@@ -6,6 +6,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.StoreMst.Queries;
 
+public sealed record GetStoreMstByIdQuery(long StoreId) : IRequest<StoreMstResponse?>;
+
 /// <summary>
 /// Reads one store for display; returns null when the identifier is unknown or the store is
 /// soft-deleted, so callers must treat null as not found.

@@ -50,6 +50,7 @@ namespace Ecommerce.Api
             });
             app.UseSwagger();
             app.UseSwaggerUI();
+            app.UseStaticFiles();
             app.UseRouting();
             app.UseAuthorization();
             app.UseEndpoints(endpoints =>
@@ -65,6 +66,8 @@ namespace Ecommerce.Api
             services.AddValidatorsFromAssemblyContaining<ApplicationAssembly>();
             services.AddDbContext<ApplicationDbContext>((provider, options) => options.UseNpgsql(provider.GetRequiredService<IConfiguration>().GetConnectionString("DefaultConnection")));
             services.AddScoped<IApplicationDbContext>(provider => provider.GetRequiredService<ApplicationDbContext>());
+            services.AddSingleton<IStoreLogoStorage, Ecommerce.Api.Services.StoreLogoStorage>();
+            services.AddSingleton<IStoreSecretProtector, Ecommerce.Api.Services.StoreSecretProtector>();
             // Optional text fields of the entities and commands may be left empty.
             services.AddControllers(options => options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true).AddJsonOptions(options =>
             {
