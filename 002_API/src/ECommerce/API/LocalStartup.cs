@@ -69,6 +69,8 @@ namespace Ecommerce.Api
             services.AddScoped<IApplicationDbContext>(provider => provider.GetRequiredService<ApplicationDbContext>());
             services.AddSingleton<IPasswordHashNode, Ecommerce.Api.Services.PasswordHashNode>();
             services.AddSingleton<IJwtTokenGenerator, Ecommerce.Api.Services.JwtTokenGenerator>();
+            services.AddSingleton<IStoreLogoStorage, Ecommerce.Api.Services.StoreLogoStorage>();
+            services.AddSingleton<IStoreSecretProtector, Ecommerce.Api.Services.StoreSecretProtector>();
             // Optional text fields of the entities and commands may be left empty.
             services.AddControllers(options => options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true).AddJsonOptions(options =>
             {
