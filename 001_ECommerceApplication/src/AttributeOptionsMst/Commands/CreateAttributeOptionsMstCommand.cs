@@ -8,6 +8,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.AttributeOptionsMst.Commands;
 
+public sealed record CreateAttributeOptionsMstCommand(ECommerce.Domain.Entities.AttributeOptionsMst Entity) : IRequest<CommandResult<AttributeOptionsMstResponse>>;
+
 public sealed class CreateAttributeOptionsMstCommandHandler
     : IRequestHandler<CreateAttributeOptionsMstCommand, CommandResult<AttributeOptionsMstResponse>>
 {

@@ -6,6 +6,8 @@ using MediatR;
 
 namespace ECommerce.Application.AttributeOptionsMst.Commands;
 
+public sealed record DeleteAttributeOptionsMstCommand(long Id) : IRequest<CommandResult<AttributeOptionsMstResponse>>;
+
 public sealed class DeleteAttributeOptionsMstCommandHandler
     : IRequestHandler<DeleteAttributeOptionsMstCommand, CommandResult<AttributeOptionsMstResponse>>
 {

@@ -2,6 +2,7 @@ using ECommerce.Application.Common;
 using ECommerce.Application.Interfaces;
 using ECommerce.Application.ProductAttributeMst.Response;
 using MediatR;
+using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.ProductAttributeMst.Commands;
 
@@ -24,6 +25,8 @@ public sealed class UpdateProductAttributeMstCommandHandler(IApplicationDbContex
             return new CommandResult<ProductAttributeMstResponse>(false, response, "ProductAttributeMst was not found.");
         }
 
+        // The loaded row is detached so the caller's entity with the same key can be attached.
+        context.ProductAttributeMsts.Entry(entity).State = EntityState.Detached;
         // Saves the caller's entity, so every column is written from the request, not merged with
         // the loaded row.
         context.ProductAttributeMsts.Update(request.Entity);

@@ -3,6 +3,7 @@ using ECommerce.Application.Interfaces;
 using ECommerce.Application.VariantMst.Response;
 using FluentValidation;
 using MediatR;
+using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.VariantMst.Commands;
 
@@ -19,6 +20,8 @@ public sealed class UpdateVariantMstCommandHandler(IApplicationDbContext context
         // An unknown id returns a failure result without saving, so an update never inserts a new
         // variant.
         if (entity is null) return new Common.CommandResult<VariantMstResponse>(false, response, "VariantMst was not found.");
+        // The loaded row is detached so the caller's entity with the same key can be attached.
+        _context.VariantMsts.Entry(entity).State = EntityState.Detached;
         // The whole supplied entity is written, not just the changed fields.
         _context.VariantMsts.Update(request.Entity);
         await _context.SaveChangesAsync(cancellationToken);

@@ -7,12 +7,6 @@ using MediatR;
 
 namespace ECommerce.Application.VariantOptionMst.Commands;
 
-/// <summary>
-/// Soft delete: the row is kept and only marked inactive, so the Id stays valid for later reads of
-/// inactive options.
-/// </summary>
-public record DeleteVariantOptionMstCommand(long Id, string? ModifiedBy) : IRequest<CommandResult<VariantOptionMstResponse>>;
-
 public sealed class DeleteVariantOptionMstCommandValidator : AbstractValidator<DeleteVariantOptionMstCommand>
 {
     public DeleteVariantOptionMstCommandValidator()
@@ -21,6 +15,10 @@ public sealed class DeleteVariantOptionMstCommandValidator : AbstractValidator<D
     }
 }
 
+/// <summary>
+/// Soft delete: the row is kept and only marked inactive, so the Id stays valid for later reads of
+/// inactive options.
+/// </summary>
 public sealed class DeleteVariantOptionMstCommandHandler(IApplicationDbContext context) : IRequestHandler<DeleteVariantOptionMstCommand, CommandResult<VariantOptionMstResponse>>
 {
     public async Task<CommandResult<VariantOptionMstResponse>> Handle(DeleteVariantOptionMstCommand request, CancellationToken cancellationToken)

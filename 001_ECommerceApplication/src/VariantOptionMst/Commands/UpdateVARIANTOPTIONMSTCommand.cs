@@ -1,10 +1,6 @@
 using ECommerce.Application.Common;
 using ECommerce.Application.VariantOptionMst.Response;
-using ECommerce.Domain.Common;
-using ECommerce.Domain.Constants;
 using ECommerce.Domain.Entities;
-using ECommerce.Domain.Interfaces;
-using FluentValidation;
 using MediatR;
 
 namespace ECommerce.Application.VariantOptionMst.Commands;

@@ -8,8 +8,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.VariantOptionMst.Commands;
 
-public record UpdateVariantOptionMstCommand(long Id, ECommerce.Domain.Entities.VariantOptionMst Entity) : IRequest<CommandResult<VariantOptionMstResponse>>;
-
 public sealed class UpdateVariantOptionMstCommandValidator : AbstractValidator<UpdateVariantOptionMstCommand>
 {
     public UpdateVariantOptionMstCommandValidator()

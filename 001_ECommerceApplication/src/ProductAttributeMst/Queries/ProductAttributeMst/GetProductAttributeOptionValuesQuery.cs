@@ -6,6 +6,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.ProductAttributeMst.Queries.ProductAttributeMst;
 
+public sealed record GetProductAttributeOptionValuesQuery(long AttributeId) : IRequest<IReadOnlyList<string>>;
+
 public sealed class GetProductAttributeOptionValuesQueryValidator
     : AbstractValidator<GetProductAttributeOptionValuesQuery>
 {

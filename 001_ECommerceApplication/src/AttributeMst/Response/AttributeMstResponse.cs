@@ -1,0 +1,11 @@
+namespace ECommerce.Application.AttributeMst.Response;
+
+/// <summary>
+/// Only AttributeId is set by the constructor; unset members stay false or empty.
+/// </summary>
+public sealed record AttributeMstResponse(long AttributeId)
+{
+    public string AttributeName { get; init; } = string.Empty;
+    public string Slug { get; init; } = string.Empty;
+    public bool IsActive { get; init; }
+}

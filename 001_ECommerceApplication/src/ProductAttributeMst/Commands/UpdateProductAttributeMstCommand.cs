@@ -1,0 +1,7 @@
+using ECommerce.Application.Common;
+using ECommerce.Application.ProductAttributeMst.Response;
+using MediatR;
+
+namespace ECommerce.Application.ProductAttributeMst.Commands;
+
+public sealed record UpdateProductAttributeMstCommand(long Id, ECommerce.Domain.Entities.ProductAttributeMst Entity) : IRequest<CommandResult<ProductAttributeMstResponse>>;
