@@ -1,6 +1,8 @@
 using ECommerce.Application.Common;
 using ECommerce.Application.VariantOptionMst.Response;
+using ECommerce.Domain.Common;
 using ECommerce.Domain.Entities;
+using FluentValidation;
 using MediatR;
 
 namespace ECommerce.Application.VariantOptionMst.Commands;
