@@ -2,15 +2,11 @@ using ECommerce.Application.AddressMst.Response;
 using ECommerce.Application.Behaviours;
 using ECommerce.Application.Common;
 using ECommerce.Application.Interfaces;
-using ECommerce.Domain.Attributes;
 using FluentValidation;
 using MediatR;
 
 namespace ECommerce.Application.AddressMst.Commands
 {
-    public sealed record DeleteAddressMstCommand(long Id, long ModifiedBy)
-        : IRequest<CommandResult<AddressMstResponse>>, IHistory;
-    
     public sealed class DeleteAddressMstCommandValidator : AbstractValidator<DeleteAddressMstCommand>
     {
         public DeleteAddressMstCommandValidator() =>

@@ -2,16 +2,12 @@ using ECommerce.Application.AddressMst.Response;
 using ECommerce.Application.Behaviours;
 using ECommerce.Application.Common;
 using ECommerce.Application.Interfaces;
-using ECommerce.Domain.Attributes;
 using FluentValidation;
 using MediatR;
 using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.AddressMst.Commands
 {
-    public sealed record UpdateAddressMstCommand(long Id, Domain.Entities.AddressMst Entity)
-        : IRequest<CommandResult<AddressMstResponse>>, IHistory;
-    
     public sealed class UpdateAddressMstCommandValidator : AbstractValidator<UpdateAddressMstCommand>
     {
         public UpdateAddressMstCommandValidator()

@@ -8,6 +8,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.CityMst.Commands;
 
+public sealed record CreateCityMstCommand(ECommerce.Domain.Entities.CityMst Entity) : IRequest<CommandResult<CityMstResponse>>;
+
 /// <summary>
 /// Adds a city, or refreshes the existing one with the same state and exact city name instead of
 /// inserting a duplicate.

@@ -7,6 +7,11 @@ using MediatR;
 namespace ECommerce.Application.CityMst.Commands;
 
 /// <summary>
+/// ModifiedBy falls back to 0 when the caller passes none.
+/// </summary>
+public sealed record DeleteCityMstCommand(long Id, long ModifiedBy = 0) : IRequest<CommandResult<CityMstResponse>>;
+
+/// <summary>
 /// Soft-deletes a city by flagging it; the row stays in the table.
 /// </summary>
 public sealed class DeleteCityMstCommandHandler : IRequestHandler<DeleteCityMstCommand, CommandResult<CityMstResponse>>

@@ -7,6 +7,11 @@ using MediatR;
 namespace ECommerce.Application.CityMst.Commands;
 
 /// <summary>
+/// The Id to change travels apart from the entity's own fields.
+/// </summary>
+public sealed record UpdateCityMstCommand(long Id, ECommerce.Domain.Entities.CityMst Entity) : IRequest<CommandResult<CityMstResponse>>;
+
+/// <summary>
 /// Overwrites an existing city found by primary key; a missing id returns a failed result instead
 /// of creating one.
 /// </summary>

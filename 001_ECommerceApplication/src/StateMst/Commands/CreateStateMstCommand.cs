@@ -8,6 +8,8 @@ using ECommerce.Domain.Common;
 
 namespace ECommerce.Application.StateMst.Commands;
 
+public sealed record CreateStateMstCommand(ECommerce.Domain.Entities.StateMst Entity) : IRequest<CommandResult<StateMstResponse>>;
+
 /// <summary>
 /// Adds the entity exactly as supplied; no duplicate or country checks are made here.
 /// </summary>

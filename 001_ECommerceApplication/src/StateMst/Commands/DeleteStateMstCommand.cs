@@ -7,6 +7,11 @@ using ECommerce.Domain.Entities;
 
 namespace ECommerce.Application.StateMst.Commands;
 
+/// <summary>
+/// ModifiedBy falls back to 0 when the caller passes none.
+/// </summary>
+public sealed record DeleteStateMstCommand(long Id, long ModifiedBy = 0) : IRequest<CommandResult<StateMstResponse>>;
+
 public sealed class DeleteStateMstCommandHandler(IApplicationDbContext context) : IRequestHandler<DeleteStateMstCommand, CommandResult<StateMstResponse>>
 {
     public async Task<CommandResult<StateMstResponse>> Handle(DeleteStateMstCommand request, CancellationToken cancellationToken)

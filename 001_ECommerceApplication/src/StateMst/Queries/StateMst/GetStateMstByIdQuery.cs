@@ -6,6 +6,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.StateMst.Queries.StateMst;
 
+public sealed record GetStateMstByIdQuery(long StateId) : IRequest<StateMstResponse?>;
+
 /// <summary>
 /// Only active states are returned; an inactive or unknown id yields null rather than an error.
 /// </summary>
