@@ -15,6 +15,7 @@ namespace Ecommerce.Api.Tests
     public class ApiFactory : WebApplicationFactory<Program>
     {
         private static readonly string Database = Environment.GetEnvironmentVariable("ECOMMERCE_TEST_DATABASE") ?? "ecommerce_test";
+        private static bool _dropped;
 
         protected override void ConfigureWebHost(IWebHostBuilder builder) =>
             builder.ConfigureAppConfiguration(config => config.AddInMemoryCollection(new Dictionary<string, string?>
@@ -25,9 +26,14 @@ namespace Ecommerce.Api.Tests
         protected override IHost CreateHost(IHostBuilder builder)
         {
             var host = builder.Build();
-            using (var scope = host.Services.CreateScope())
+            // A host derived by WithWebHostBuilder comes here too and keeps the run's database.
+            if (!_dropped)
             {
-                scope.ServiceProvider.GetRequiredService<ApplicationDbContext>().Database.EnsureDeleted();
+                _dropped = true;
+                using (var scope = host.Services.CreateScope())
+                {
+                    scope.ServiceProvider.GetRequiredService<ApplicationDbContext>().Database.EnsureDeleted();
+                }
             }
             host.Start();
             return host;
