@@ -1,6 +1,13 @@
+using ECommerce.Application.Common;
+using ECommerce.Application.CouponCategoryMst.Response;
+using ECommerce.Application.Interfaces;
+using FluentValidation;
+using MediatR;
 using static System.Convert;
 
 namespace ECommerce.Application.CouponCategoryMst.Commands;
+
+public sealed record CreateCouponCategoryMstCommand(ECommerce.Domain.Entities.CouponCategoryMst Entity) : IRequest<CommandResult<CouponCategoryMstResponse>>;
 
 public sealed class CreateCouponCategoryMstCommandHandler(IApplicationDbContext context) : IRequestHandler<CreateCouponCategoryMstCommand, CommandResult<CouponCategoryMstResponse>>
 {

@@ -1,6 +1,13 @@
+using ECommerce.Application.Common;
+using ECommerce.Application.CouponCategoryMst.Response;
+using ECommerce.Application.Interfaces;
+using FluentValidation;
+using MediatR;
 using static System.Convert;
 
 namespace ECommerce.Application.CouponCategoryMst.Commands;
+
+public sealed record DeleteCouponCategoryMstCommand(string Id, long ModifiedBy = 0) : IRequest<CommandResult<CouponCategoryMstResponse>>;
 
 public sealed class DeleteCouponCategoryMstCommandHandler(IApplicationDbContext context) : IRequestHandler<DeleteCouponCategoryMstCommand, CommandResult<CouponCategoryMstResponse>>
 {

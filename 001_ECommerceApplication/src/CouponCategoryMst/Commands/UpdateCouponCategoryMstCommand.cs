@@ -1,6 +1,14 @@
+using ECommerce.Application.Common;
+using ECommerce.Application.CouponCategoryMst.Response;
+using ECommerce.Application.Interfaces;
+using FluentValidation;
+using MediatR;
+using Microsoft.EntityFrameworkCore;
 using static System.Convert;
 
 namespace ECommerce.Application.CouponCategoryMst.Commands;
+
+public sealed record UpdateCouponCategoryMstCommand(string Id, ECommerce.Domain.Entities.CouponCategoryMst Entity) : IRequest<CommandResult<CouponCategoryMstResponse>>;
 
 public sealed class UpdateCouponCategoryMstCommandHandler(IApplicationDbContext context) : IRequestHandler<UpdateCouponCategoryMstCommand, CommandResult<CouponCategoryMstResponse>>
 {
@@ -15,8 +23,9 @@ public sealed class UpdateCouponCategoryMstCommandHandler(IApplicationDbContext 
         // to another pair.
         request.Entity.CouponId = firstKey;
         request.Entity.CategoryId = secondKey;
-        // Only checks existence; the incoming entity, not this one, is what gets saved.
-        var entity = await context.CouponCategoryMsts.FindAsync(new object?[] { firstKey, secondKey }, cancellationToken);
+        // Only checks existence; AsNoTracking keeps this copy untracked so Update below can attach
+        // the incoming entity, which is what gets saved, without a tracking conflict.
+        var entity = await context.CouponCategoryMsts.AsNoTracking().FirstOrDefaultAsync(e => e.CouponId == firstKey && e.CategoryId == secondKey, cancellationToken);
 
         var response = new CouponCategoryMstResponse(request.Id);
         if (entity is null)

@@ -4,6 +4,7 @@ using ECommerce.Application.Interfaces;
 using ECommerce.Domain.Entities;
 using FluentValidation;
 using MediatR;
+using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.CouponOrderMst.Commands;
 
@@ -30,8 +31,8 @@ public sealed class UpdateCouponOrderMstCommandHandler : IRequestHandler<UpdateC
         request.Entity.CouponId = firstKey;
         request.Entity.OdrId = secondKey;
         // The lookup only confirms that the row exists; its values are not merged into the
-        // supplied entity.
-        var entity = await _context.CouponOrderMsts.FindAsync(new object?[] { firstKey, secondKey }, cancellationToken);
+        // supplied entity, and AsNoTracking leaves Update below free to attach the supplied one.
+        var entity = await _context.CouponOrderMsts.AsNoTracking().FirstOrDefaultAsync(e => e.CouponId == firstKey && e.OdrId == secondKey, cancellationToken);
         var response = new CouponOrderMstResponse(request.Id);
 
         if (entity is null)

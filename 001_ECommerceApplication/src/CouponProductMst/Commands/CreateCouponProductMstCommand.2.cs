@@ -7,9 +7,6 @@ using MediatR;
 
 namespace ECommerce.Application.CouponProductMst.Commands;
 
-public sealed record CreateCouponProductMstCommand(
-    Domain.Entities.CouponProductMst Entity) : IRequest<CommandResult<CouponProductMstResponse>>;
-
 public sealed class CreateCouponProductMstCommandHandler(IApplicationDbContext context)
     : IRequestHandler<CreateCouponProductMstCommand, CommandResult<CouponProductMstResponse>>
 {

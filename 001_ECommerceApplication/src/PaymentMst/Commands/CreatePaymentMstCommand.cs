@@ -7,6 +7,8 @@ using MediatR;
 
 namespace ECommerce.Application.PaymentMst.Commands;
 
+public sealed record CreatePaymentMstCommand(ECommerce.Domain.Entities.PaymentMst Entity) : IRequest<CommandResult<PaymentMstResponse>>;
+
 public sealed class CreatePaymentMstCommandHandler : IRequestHandler<CreatePaymentMstCommand, CommandResult<PaymentMstResponse>>
 {
     private readonly IApplicationDbContext _context;

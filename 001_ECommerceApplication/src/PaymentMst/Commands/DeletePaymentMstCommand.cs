@@ -7,6 +7,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.PaymentMst.Commands;
 
+public sealed record DeletePaymentMstCommand(long Id, long ModifiedBy = 0) : IRequest<CommandResult<PaymentMstResponse>>;
+
 /// <summary>
 /// Soft delete: the row stays in the table and is only marked inactive, so lookups that filter on
 /// IsActive stop returning it.

@@ -7,6 +7,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.PaymentMst.Commands;
 
+public sealed record UpdatePaymentMstCommand(long Id, ECommerce.Domain.Entities.PaymentMst Entity) : IRequest<CommandResult<PaymentMstResponse>>;
+
 public sealed class UpdatePaymentMstCommandHandler : IRequestHandler<UpdatePaymentMstCommand, CommandResult<PaymentMstResponse>>
 {
     private readonly IApplicationDbContext _context;

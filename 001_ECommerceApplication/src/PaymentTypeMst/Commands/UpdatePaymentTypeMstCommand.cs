@@ -7,6 +7,8 @@ using MediatR;
 
 namespace ECommerce.Application.PaymentTypeMst.Commands;
 
+public sealed record UpdatePaymentTypeMstCommand(long Id, ECommerce.Domain.Entities.PaymentTypeMst Entity) : IRequest<CommandResult<PaymentTypeMstResponse>>;
+
 public sealed class UpdatePaymentTypeMstCommandHandler : IRequestHandler<UpdatePaymentTypeMstCommand, CommandResult<PaymentTypeMstResponse>>
 {
     private readonly IApplicationDbContext _context;

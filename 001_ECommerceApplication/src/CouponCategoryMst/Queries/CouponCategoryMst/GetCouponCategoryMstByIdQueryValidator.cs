@@ -1,3 +1,5 @@
+using FluentValidation;
+
 namespace ECommerce.Application.CouponCategoryMst.Queries.CouponCategoryMst;
 
 /// <summary>

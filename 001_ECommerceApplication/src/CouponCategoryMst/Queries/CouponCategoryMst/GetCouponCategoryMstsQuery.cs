@@ -1,3 +1,7 @@
+using ECommerce.Application.CouponCategoryMst.Response;
+using FluentValidation;
+using MediatR;
+
 namespace ECommerce.Application.CouponCategoryMst.Queries.CouponCategoryMst;
 
 /// <summary>

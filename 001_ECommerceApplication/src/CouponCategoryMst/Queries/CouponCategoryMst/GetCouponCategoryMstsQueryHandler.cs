@@ -1,3 +1,6 @@
+using ECommerce.Application.CouponCategoryMst.Response;
+using ECommerce.Application.Interfaces;
+using MediatR;
 using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.CouponCategoryMst.Queries.CouponCategoryMst;

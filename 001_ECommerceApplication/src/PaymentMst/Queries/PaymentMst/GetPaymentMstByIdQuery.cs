@@ -6,6 +6,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.PaymentMst.Queries.PaymentMst;
 
+public sealed record GetPaymentMstByIdQuery(long PmtId) : IRequest<PaymentMstResponse?>;
+
 public sealed class GetPaymentMstByIdQueryHandler : IRequestHandler<GetPaymentMstByIdQuery, PaymentMstResponse?>
 {
     private readonly IApplicationDbContext _context;
