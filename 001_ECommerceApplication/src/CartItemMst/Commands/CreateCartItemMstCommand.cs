@@ -9,6 +9,8 @@ using System.Threading;
 using System.Threading.Tasks;
 namespace ECommerce.Application.CartItemMst.Commands;
 
+public sealed record CreateCartItemMstCommand(ECommerce.Domain.Entities.CartItemMst Entity) : IRequest<CommandResult<CartItemMstResponse>>;
+
 public sealed class CreateCartItemMstCommandHandler : IRequestHandler<CreateCartItemMstCommand, CommandResult<CartItemMstResponse>>
 {
     private readonly IApplicationDbContext _context;

@@ -9,6 +9,8 @@ using System.Threading;
 using System.Threading.Tasks;
 namespace ECommerce.Application.CartItemMst.Commands;
 
+public sealed record DeleteCartItemMstCommand(long Id, long ModifiedBy = 0) : IRequest<CommandResult<CartItemMstResponse>>;
+
 public sealed class DeleteCartItemMstCommandHandler : IRequestHandler<DeleteCartItemMstCommand, CommandResult<CartItemMstResponse>>
 {
     private readonly IApplicationDbContext _context;

@@ -5,9 +5,12 @@ using ECommerce.Application.Interfaces;
 using ECommerce.Domain.Entities;
 
 using FluentValidation;
+using Microsoft.EntityFrameworkCore;
 using System.Threading;
 using System.Threading.Tasks;
 namespace ECommerce.Application.CartItemMst.Commands;
+
+public sealed record UpdateCartItemMstCommand(long Id, ECommerce.Domain.Entities.CartItemMst Entity) : IRequest<CommandResult<CartItemMstResponse>>;
 
 public sealed class UpdateCartItemMstCommandHandler : IRequestHandler<UpdateCartItemMstCommand, CommandResult<CartItemMstResponse>>
 {
@@ -17,7 +20,7 @@ public sealed class UpdateCartItemMstCommandHandler : IRequestHandler<UpdateCart
 
     public async Task<CommandResult<CartItemMstResponse>> Handle(UpdateCartItemMstCommand request, CancellationToken cancellationToken)
     {
-        ECommerce.Domain.Entities.CartItemMst? entity = await _context.CartItemMsts.FindAsync([request.Id], cancellationToken);
+        ECommerce.Domain.Entities.CartItemMst? entity = await _context.CartItemMsts.AsNoTracking().SingleOrDefaultAsync(existing => existing.CItemId == request.Id, cancellationToken);
         var response = new CartItemMstResponse(request.Id);
 
         if (entity is null)

@@ -7,10 +7,6 @@ using MediatR;
 
 namespace ECommerce.Application.InventoryMst.Commands;
 
-public sealed record UpdateInventoryMstCommand(
-    long Id,
-    Domain.Entities.InventoryMst Entity) : IRequest<CommandResult<InventoryMstResponse>>;
-
 public sealed class UpdateInventoryMstCommandHandler(IApplicationDbContext context)
     : IRequestHandler<UpdateInventoryMstCommand, CommandResult<InventoryMstResponse>>
 {

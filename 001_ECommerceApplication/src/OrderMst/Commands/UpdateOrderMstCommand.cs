@@ -3,6 +3,7 @@ using ECommerce.Application.Interfaces;
 using ECommerce.Application.OrderMst.Response;
 using FluentValidation;
 using MediatR;
+using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.OrderMst.Commands;
 
@@ -15,7 +16,7 @@ public sealed class UpdateOrderMstCommandHandler : IRequestHandler<UpdateOrderMs
     public async Task<CommandResult<OrderMstResponse>> Handle(UpdateOrderMstCommand request, CancellationToken cancellationToken)
     {
         request.Entity.OdrId = request.Id;
-        var entity = await _context.OrderMsts.FindAsync([request.Id], cancellationToken);
+        var entity = await _context.OrderMsts.AsNoTracking().SingleOrDefaultAsync(existing => existing.OdrId == request.Id, cancellationToken);
         var response = new OrderMstResponse(request.Id);
 
         if (entity is null)

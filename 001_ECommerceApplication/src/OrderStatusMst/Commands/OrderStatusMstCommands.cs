@@ -5,6 +5,9 @@ using ECommerce.Application.OrderStatusMst.Response;
 
 namespace ECommerce.Application.OrderStatusMst.Commands
 {
+    public sealed record CreateOrderStatusMstCommand(
+        ECommerce.Domain.Entities.OrderStatusMst Entity) : IRequest<CommandResult<OrderStatusMstResponse>>;
+
     public sealed record UpdateOrderStatusMstCommand(
         long Id,
         ECommerce.Domain.Entities.OrderStatusMst Entity) : IRequest<CommandResult<OrderStatusMstResponse>>;

@@ -3,6 +3,7 @@ using ECommerce.Application.Interfaces;
 using ECommerce.Application.OrderStatusMst.Response;
 using FluentValidation;
 using MediatR;
+using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.OrderStatusMst.Commands;
 
@@ -13,7 +14,7 @@ public sealed class UpdateOrderStatusMstCommandHandler(IApplicationDbContext con
         // The route id overwrites whatever key the payload carries, so the row updated is always
         // the one named by Id.
         request.Entity.OrderStatusId = request.Id;
-        var entity = await context.OrderStatusMsts.FindAsync([request.Id], cancellationToken);
+        var entity = await context.OrderStatusMsts.AsNoTracking().SingleOrDefaultAsync(existing => existing.OrderStatusId == request.Id, cancellationToken);
         var response = new OrderStatusMstResponse(request.Id);
         if (entity is null) return new CommandResult<OrderStatusMstResponse>(false, response, "OrderStatusMst was not found.");
 

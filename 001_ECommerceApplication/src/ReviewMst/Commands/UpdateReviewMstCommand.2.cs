@@ -29,7 +29,7 @@ public sealed class UpdateReviewMstCommandHandler : IRequestHandler<UpdateReview
     public async Task<CommandResult<ReviewMstResponse>> Handle(UpdateReviewMstCommand request, CancellationToken cancellationToken)
     {
         request.Entity.RvuId = request.Id;
-        var entity = await _context.ReviewMsts.FindAsync(new object[] { request.Id }, cancellationToken);
+        var entity = await _context.ReviewMsts.AsNoTracking().SingleOrDefaultAsync(existing => existing.RvuId == request.Id, cancellationToken);
         var response = new ReviewMstResponse(request.Id);
 
         if (entity is null)

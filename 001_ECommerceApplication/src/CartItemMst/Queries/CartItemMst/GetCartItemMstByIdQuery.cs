@@ -10,6 +10,8 @@ using System.Threading;
 using System.Threading.Tasks;
 namespace ECommerce.Application.CartItemMst.Queries.CartItemMst;
 
+public sealed record GetCartItemMstByIdQuery(long CItemId) : IRequest<CartItemMstResponse>;
+
 public sealed class GetCartItemMstByIdQueryHandler : IRequestHandler<GetCartItemMstByIdQuery, CartItemMstResponse>
 {
     private readonly IApplicationDbContext _context;

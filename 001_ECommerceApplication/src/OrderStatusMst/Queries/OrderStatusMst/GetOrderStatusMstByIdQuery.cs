@@ -8,6 +8,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.OrderStatusMst.Queries.OrderStatusMst;
 
+public sealed record GetOrderStatusMstByIdQuery(long OrderStatusId) : IRequest<OrderStatusMstResponse?>;
+
 public sealed class GetOrderStatusMstByIdQueryHandler : IRequestHandler<GetOrderStatusMstByIdQuery, OrderStatusMstResponse?>
 {
     private readonly IApplicationDbContext _context;

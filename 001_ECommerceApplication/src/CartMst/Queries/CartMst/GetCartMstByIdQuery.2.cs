@@ -1,6 +1,0 @@
-using ECommerce.Application.CartMst.Response;
-using MediatR;
-
-namespace ECommerce.Application.CartMst.Queries.CartMst;
-
-public sealed record GetCartMstByIdQuery(long CartId) : IRequest<CartMstResponse>;
