@@ -67,10 +67,11 @@ namespace Ecommerce.Api
             services.AddValidatorsFromAssemblyContaining<ApplicationAssembly>();
             services.AddDbContext<ApplicationDbContext>((provider, options) => options.UseNpgsql(provider.GetRequiredService<IConfiguration>().GetConnectionString("DefaultConnection")));
             services.AddScoped<IApplicationDbContext>(provider => provider.GetRequiredService<ApplicationDbContext>());
-            services.AddSingleton<IPasswordHashNode, Ecommerce.Api.Services.PasswordHashNode>();
-            services.AddSingleton<IJwtTokenGenerator, Ecommerce.Api.Services.JwtTokenGenerator>();
-            services.AddSingleton<IStoreLogoStorage, Ecommerce.Api.Services.StoreLogoStorage>();
-            services.AddSingleton<IStoreSecretProtector, Ecommerce.Api.Services.StoreSecretProtector>();
+            services.AddSingleton<IPasswordHashNode, PasswordHashNode>();
+            services.AddSingleton<IJwtTokenGenerator, JwtTokenGenerator>();
+            services.AddSingleton<IStoreLogoStorage, StoreLogoStorage>();
+            services.AddSingleton<IStoreSecretProtector, StoreSecretProtector>();
+            services.AddSingleton<IProductImageStorage, ProductImageStorage>();
             // Optional text fields of the entities and commands may be left empty.
             services.AddControllers(options => options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true).AddJsonOptions(options =>
             {
@@ -79,7 +80,6 @@ namespace Ecommerce.Api
             services.AddEndpointsApiExplorer();
             services.AddSwaggerGen();
             services.AddDistributedMemoryCache();
-            services.AddSingleton<IProductImageStorage, ProductImageStorage>();
         }
     }
 }
