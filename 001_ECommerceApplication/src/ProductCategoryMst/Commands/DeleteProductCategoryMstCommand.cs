@@ -27,5 +27,5 @@ public sealed class DeleteProductCategoryMstCommandHandler(IApplicationDbContext
 public sealed class DeleteProductCategoryMstCommandValidator : AbstractValidator<DeleteProductCategoryMstCommand>
 {
     public DeleteProductCategoryMstCommandValidator() =>
-        RuleFor(command => command.Id).Must(ProductCategoryMstKey.IsValid).WithMessage("Id must contain two positive long identifiers separated by ':'.");
+        RuleFor(command => command.Id).MustBeProductCategoryKey();
 }

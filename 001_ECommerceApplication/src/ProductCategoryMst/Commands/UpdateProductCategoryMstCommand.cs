@@ -30,13 +30,7 @@ public sealed class UpdateProductCategoryMstCommandValidator : AbstractValidator
 {
     public UpdateProductCategoryMstCommandValidator()
     {
-        RuleFor(command => command.Id).Must(ProductCategoryMstKey.IsValid).WithMessage("Id must contain two positive long identifiers separated by ':'.");
+        RuleFor(command => command.Id).MustBeProductCategoryKey();
         RuleFor(command => command.Entity).NotNull();
     }
-}
-
-internal static class ProductCategoryMstKey
-{
-    public static bool IsValid(string? id) =>
-        id is not null && id.Split(':') is { Length: 2 } f && long.TryParse(f[0], out var a) && a > 0 && long.TryParse(f[1], out var b) && b > 0;
 }

@@ -21,27 +21,21 @@ public sealed class GetProductMstByIdQueryHandler : IRequestHandler<GetProductMs
     /// Returns only an active product, with the names of its category and brand; an inactive or
     /// unknown id yields null.
     /// </summary>
-    public Task<ProductMstResponse?> Handle(GetProductMstByIdQuery request, CancellationToken cancellationToken) =>
-        _context.ProductMsts.AsNoTracking()
+    public async Task<ProductMstResponse?> Handle(GetProductMstByIdQuery request, CancellationToken cancellationToken)
+    {
+        var found = await _context.ProductMsts.AsNoTracking()
             .Where(entity => entity.PrdId == request.PrdId && entity.IsActive)
-            .Select(entity => new ProductMstResponse(entity.PrdId)
+            .Select(entity => new
             {
-                SKU = entity.SKU,
-                PrdName = entity.PrdName,
-                Slug = entity.Slug,
-                PrdDescription = entity.PrdDescription,
-                Price = entity.Price,
-                CompareAtPrice = entity.CompareAtPrice,
-                CostPrice = entity.CostPrice,
-                CategoryId = entity.CategoryId,
-                BrandId = entity.BrandId,
-                PrdWeight = entity.PrdWeight,
-                IsFeatured = entity.IsFeatured,
-                CategoryName = _context.CategoryMsts.Where(category => category.Id == entity.CategoryId).Select(category => category.Name).FirstOrDefault() ?? string.Empty,
-                BrandName = _context.BrandMsts.Where(brand => brand.BrandId == entity.BrandId).Select(brand => brand.BrandName).FirstOrDefault() ?? string.Empty,
-                MetaTitle = entity.MetaTitle,
-                MetaDescription = entity.MetaDescription,
-                IsActive = entity.IsActive
+                Product = entity,
+                CategoryName = _context.CategoryMsts.Where(category => category.Id == entity.CategoryId).Select(category => category.Name).FirstOrDefault(),
+                BrandName = _context.BrandMsts.Where(brand => brand.BrandId == entity.BrandId).Select(brand => brand.BrandName).FirstOrDefault()
             })
             .SingleOrDefaultAsync(cancellationToken);
+        return found is null ? null : found.Product.ToResponse() with
+        {
+            CategoryName = found.CategoryName ?? string.Empty,
+            BrandName = found.BrandName ?? string.Empty
+        };
+    }
 }
