@@ -13,7 +13,7 @@ namespace Ecommerce.Api.Services
     {
         private const string PublicFolder = "/uploads/products/";
 
-        private static readonly Regex DataUrl = new("^data:image/([a-z0-9]+);base64,(.+)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex ImageType = new("^image/([a-z0-9]+)$", RegexOptions.IgnoreCase);
 
         private readonly string _webRoot;
 
@@ -22,9 +22,8 @@ namespace Ecommerce.Api.Services
 
         public async Task<string> SaveDataUrlAsync(long productId, string dataUrl, CancellationToken cancellationToken)
         {
-            var match = DataUrl.Match(dataUrl ?? string.Empty);
-            var bytes = match.Success ? Decode(match.Groups[2].Value) : null;
-            if (bytes is not { Length: > 0 })
+            var match = DataUrl.TryDecode(dataUrl, out var mediaType, out var bytes) ? ImageType.Match(mediaType) : Match.Empty;
+            if (!match.Success)
             {
                 throw new ValidationException([new ValidationFailure("Images", "A product image must be a data:image/<type>;base64, value.")]);
             }
@@ -54,18 +53,6 @@ namespace Ecommerce.Api.Services
             catch (Exception)
             {
                 // A file that cannot be removed stays behind; the caller's work is not undone.
-            }
-        }
-
-        private static byte[]? Decode(string base64)
-        {
-            try
-            {
-                return Convert.FromBase64String(base64);
-            }
-            catch (FormatException)
-            {
-                return null;
             }
         }
 

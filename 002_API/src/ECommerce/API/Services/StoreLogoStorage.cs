@@ -19,20 +19,14 @@ namespace Ecommerce.Api.Services
 
         public async Task<string> SaveDataUrlAsync(string dataUrl, CancellationToken cancellationToken)
         {
-            // data:image/png;base64,<data>
-            var comma = dataUrl.IndexOf(',');
-            var header = comma > 5 ? dataUrl[5..comma] : string.Empty;
-            var mediaType = header.EndsWith(";base64", StringComparison.OrdinalIgnoreCase) ? header[..^7] : string.Empty;
-            var bytes = new byte[dataUrl.Length];
-            if (!Extensions.TryGetValue(mediaType, out var extension)
-                || !Convert.TryFromBase64String(dataUrl[(comma + 1)..], bytes, out var length) || length == 0)
+            if (!DataUrl.TryDecode(dataUrl, out var mediaType, out var bytes) || !Extensions.TryGetValue(mediaType, out var extension))
             {
                 throw new ValidationException([new ValidationFailure("Logo", "The logo is not a valid base64 image data URL.")]);
             }
 
             Directory.CreateDirectory(Folder);
             var fileName = Guid.NewGuid().ToString("N") + extension;
-            await File.WriteAllBytesAsync(Path.Combine(Folder, fileName), bytes.AsMemory(0, length), cancellationToken);
+            await File.WriteAllBytesAsync(Path.Combine(Folder, fileName), bytes, cancellationToken);
             return UrlPrefix + fileName;
         }
 
