@@ -7,8 +7,8 @@ using ECommerce.Domain.Entities;
 using MediatR;
 
 /// <summary>
-/// Soft-deletes a country by flagging it rather than removing the row, so it still exists for later
-/// reads by id.
+/// Soft-deletes a country by flagging it rather than removing the row; the list and the read by id
+/// leave it out.
 /// </summary>
 public sealed class DeleteCountryMstCommandHandler : IRequestHandler<DeleteCountryMstCommand, CommandResult<CountryMstResponse>>
 {
@@ -27,8 +27,7 @@ public sealed class DeleteCountryMstCommandHandler : IRequestHandler<DeleteCount
 
         }
 
-        // Only IsDeleted is set here; IsActive is left unchanged, so the lookup by id, which
-        // filters on IsActive, can still return this row.
+        // Only IsDeleted is set here; IsActive is left unchanged.
         entity.IsDeleted = true;
         entity.DeletedOn = DateTime.UtcNow;
         entity.ModifiedBy = request.ModifiedBy;

@@ -5,7 +5,7 @@ using MediatR;
 using Microsoft.EntityFrameworkCore;
 
 /// <summary>
-/// Returns null when no row has this id or the row is inactive, because SingleOrDefaultAsync is
+/// Returns null when no row has this id or the row is inactive or deleted, because SingleOrDefaultAsync is
 /// used.
 /// </summary>
 public sealed class GetCountryMstByIdQueryHandler : IRequestHandler<GetCountryMstByIdQuery, CountryMstResponse>
@@ -19,11 +19,10 @@ public sealed class GetCountryMstByIdQueryHandler : IRequestHandler<GetCountryMs
 
     public Task<CountryMstResponse> Handle(GetCountryMstByIdQuery request, CancellationToken cancellationToken)
     {
-        // The filter checks IsActive, not IsDeleted. SingleOrDefaultAsync throws if more than one
-        // row matches.
+        // SingleOrDefaultAsync throws if more than one row matches.
         return _context.CountryMsts
             .AsNoTracking()
-            .Where(entity => entity.CountryId == request.CountryId && entity.IsActive)
+            .Where(entity => entity.CountryId == request.CountryId && entity.IsActive && !entity.IsDeleted)
             .Select(entity => new CountryMstResponse(entity.CountryId)
             {
                 CountryCode = entity.CountryCode, CountryId = entity.CountryId, CountryName = entity.CountryName, IsActive = entity.IsActive

@@ -166,5 +166,20 @@ namespace Ecommerce.Api.Tests
                 Assert.Equal(HttpStatusCode.NotFound, (await _client.GetAsync($"/api/{route}/{long.MaxValue}")).StatusCode);
             }
         }
+
+        [Fact]
+        public async Task Writes_WithoutEntityOrWithForeignImagePath_AnswerBadRequestWithReason()
+        {
+            foreach (var (method, route, body) in new[] { ("POST", "attribute-mst", "{}"), ("PUT", "attribute-mst", "{\"id\":4}"), ("POST", "attribute-options-mst", "{}"), ("PUT", "attribute-options-mst", "{\"id\":1}") })
+            {
+                var response = await _client.SendAsync(new HttpRequestMessage(new HttpMethod(method), $"/api/{route}") { Content = new StringContent(body, System.Text.Encoding.UTF8, "application/json") });
+                Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+                Assert.True((await response.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("errors").TryGetProperty("Entity", out _));
+            }
+
+            var product = await Post("/api/product-mst", new { entity = new { sku = Unique() }, images = new[] { "/uploads/products/1/other.png" }, primaryImageIndex = 0 });
+            Assert.Equal(HttpStatusCode.BadRequest, product.StatusCode);
+            Assert.Equal("An existing product image is not valid for this product.", (await product.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("detail").GetString());
+        }
     }
 }

@@ -62,6 +62,7 @@ namespace Ecommerce.Api.Tests
 
             Assert.True((await Call(HttpMethod.Delete, "/api/brand-mst", new { id })).GetProperty("success").GetBoolean());
             Assert.False(Lists(await Call(HttpMethod.Get, "/api/brand-mst"), "brandId", idElement));
+            await Call(HttpMethod.Get, $"/api/brand-mst/{id}", expected: HttpStatusCode.NotFound);
         }
 
         [Fact]
@@ -70,13 +71,15 @@ namespace Ecommerce.Api.Tests
             var id = await CreateCategory("category-" + Guid.NewGuid().ToString("N"));
 
             Assert.Equal(id, (await Call(HttpMethod.Get, $"/api/category-mst/{id}")).GetProperty("id").GetInt64());
-            await Call(HttpMethod.Put, "/api/category-mst", new { id, entity = new { name = "Renamed", slug = "renamed", isActive = true } });
-            Assert.Equal("Renamed", (await Call(HttpMethod.Get, $"/api/category-mst/{id}")).GetProperty("name").GetString());
+            await Call(HttpMethod.Put, "/api/category-mst", new { id, entity = new { name = "Renamed", slug = "renamed", isActive = true, sortOrder = 5 } });
+            var updated = await Call(HttpMethod.Get, $"/api/category-mst/{id}");
+            Assert.Equal(("Renamed", 5), (updated.GetProperty("name").GetString(), updated.GetProperty("sortOrder").GetInt32()));
             var idElement = JsonSerializer.SerializeToElement(id);
             Assert.True(Lists(await Call(HttpMethod.Get, "/api/category-mst"), "id", idElement));
 
             await Call(HttpMethod.Delete, "/api/category-mst", new { id });
             Assert.False(Lists(await Call(HttpMethod.Get, "/api/category-mst"), "id", idElement));
+            await Call(HttpMethod.Get, $"/api/category-mst/{id}", expected: HttpStatusCode.NotFound);
         }
 
         [Fact]
@@ -149,6 +152,7 @@ namespace Ecommerce.Api.Tests
 
             await Call(HttpMethod.Delete, "/api/product-mst", new { id });
             await Call(HttpMethod.Get, $"/api/product-mst/{id}", expected: HttpStatusCode.NotFound);
+            Assert.False(Lists(await Call(HttpMethod.Get, "/api/product-mst"), "prdId", JsonSerializer.SerializeToElement(id)));
         }
 
         [Fact]

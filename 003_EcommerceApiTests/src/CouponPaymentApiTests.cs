@@ -16,7 +16,7 @@ namespace Ecommerce.Api.Tests
             var read = await Lifecycle("/api/coupon-mst", "couponId", "couponCode", code => new JsonObject
             {
                 ["couponCode"] = code, ["discountType"] = "percent", ["discountValue"] = 10,
-                ["startsOn"] = "2025-01-01T00:00:00Z", ["expiresOn"] = "2025-12-31T00:00:00Z"
+                ["startsOn"] = "2025-01-01T00:00:00Z", ["expiresOn"] = "2025-12-31T00:00:00"
             });
 
             Assert.Equal("2025-01-01T00:00:00Z", (string?)read["startsOn"]);
@@ -84,7 +84,7 @@ namespace Ecommerce.Api.Tests
 
         /// <summary>
         /// Creates two rows, reads the first by id and both in the list, updates the first's text
-        /// field, deletes it and checks the list drops it. Returns the first row as read after create.
+        /// field, deletes it and checks the list and the read by id drop it. Returns the first row as read after create.
         /// </summary>
         private async Task<JsonObject> Lifecycle(string route, string key, string field, Func<string, JsonObject> entity)
         {
@@ -103,6 +103,7 @@ namespace Ecommerce.Api.Tests
 
             await Command(HttpMethod.Delete, route, new JsonObject { ["id"] = first });
             Assert.DoesNotContain(first, (await _client.GetFromJsonAsync<JsonArray>(route))!.Select(row => (long)row![key]!));
+            Assert.Equal(HttpStatusCode.NotFound, (await _client.GetAsync($"{route}/{first}")).StatusCode);
             return read;
         }
 

@@ -45,6 +45,7 @@ namespace Ecommerce.Api.Tests
             var ids = await Ids(route, idField);
             Assert.Contains(kept, ids);
             Assert.DoesNotContain(dropped, ids);
+            Assert.Equal(HttpStatusCode.NotFound, (await _client.GetAsync($"{route}/{dropped}")).StatusCode);
         }
 
         [Fact]

@@ -48,6 +48,7 @@ namespace Ecommerce.Api.Tests
 
             await Json(await _client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, $"/api/user-types/{id}") { Content = JsonContent.Create(new { userTypeId = id, modifiedBy = 1 }) }));
             Assert.DoesNotContain((await Json(await _client.GetAsync("/api/user-types"))).EnumerateArray(), item => item.GetProperty("userTypeId").GetInt64() == id);
+            await Json(await _client.GetAsync($"/api/user-types/{id}"), HttpStatusCode.NotFound);
         }
 
         [Fact]

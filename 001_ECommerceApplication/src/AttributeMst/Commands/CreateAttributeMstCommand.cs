@@ -15,10 +15,15 @@ public sealed class CreateAttributeMstCommandValidator : AbstractValidator<Creat
     public CreateAttributeMstCommandValidator()
     {
         RuleFor(command => command.Entity).NotNull();
-        // Length limits apply to the untrimmed input, so surrounding spaces count toward the 100
-        // and 120 characters.
-        RuleFor(command => command.Entity.AttributeName).NotEmpty().MaximumLength(100);
-        RuleFor(command => command.Entity.Slug).NotEmpty().MaximumLength(120);
+        // The entity's own rules run only when there is an entity, so a missing one fails on
+        // Entity alone.
+        When(command => command.Entity is not null, () =>
+        {
+            // Length limits apply to the untrimmed input, so surrounding spaces count toward the 100
+            // and 120 characters.
+            RuleFor(command => command.Entity.AttributeName).NotEmpty().MaximumLength(100);
+            RuleFor(command => command.Entity.Slug).NotEmpty().MaximumLength(120);
+        });
     }
 }
 

@@ -64,8 +64,13 @@ public sealed class CreateAttributeOptionsMstCommandValidator : AbstractValidato
     public CreateAttributeOptionsMstCommandValidator()
     {
         RuleFor(command => command.Entity).NotNull();
-        RuleFor(command => command.Entity.AttributeId).GreaterThan(0);
-        RuleFor(command => command.Entity.AttOptionValue).NotEmpty().MaximumLength(100);
-        RuleFor(command => command.Entity.Slug).NotEmpty().MaximumLength(120);
+        // The entity's own rules run only when there is an entity, so a missing one fails on
+        // Entity alone.
+        When(command => command.Entity is not null, () =>
+        {
+            RuleFor(command => command.Entity.AttributeId).GreaterThan(0);
+            RuleFor(command => command.Entity.AttOptionValue).NotEmpty().MaximumLength(100);
+            RuleFor(command => command.Entity.Slug).NotEmpty().MaximumLength(120);
+        });
     }
 }

@@ -40,14 +40,15 @@ public sealed class UpdateCategoryMstCommandHandler : IRequestHandler<UpdateCate
             return new CommandResult<CategoryMstResponse>(false, response, "CategoryMst was not found.");
         }
 
-        // Only these fields are copied; SortOrder and the deletion fields in request.Entity are
-        // ignored, and request.Entity.Id plays no part since the key comes from request.Id.
+        // Only these fields are copied; the deletion fields in request.Entity are ignored, and
+        // request.Entity.Id plays no part since the key comes from request.Id.
         entity.Name = request.Entity.Name;
         entity.Slug = request.Entity.Slug;
         entity.Description = request.Entity.Description;
         entity.ParentId = request.Entity.ParentId;
         entity.IsActive = request.Entity.IsActive;
         entity.ImagePath = request.Entity.ImagePath;
+        entity.SortOrder = request.Entity.SortOrder;
         entity.ModifiedOn = DateTime.UtcNow;
 
         this.context.CategoryMsts.Update(entity);

@@ -40,9 +40,9 @@ public sealed class UpdateCouponMstCommandHandler : IRequestHandler<UpdateCoupon
         entity.MaximumDiscount = request.Entity.MaximumDiscount;
         entity.UsageLimit = request.Entity.UsageLimit;
         entity.UsedCount = request.Entity.UsedCount;
-        // Unlike create, these dates are stored without being marked as UTC.
-        entity.StartsOn = request.Entity.StartsOn;
-        entity.ExpiresOn = request.Entity.ExpiresOn;
+        // As in create, the dates are marked as UTC without shifting the clock time.
+        entity.StartsOn = DateTime.SpecifyKind(request.Entity.StartsOn, DateTimeKind.Utc);
+        entity.ExpiresOn = DateTime.SpecifyKind(request.Entity.ExpiresOn, DateTimeKind.Utc);
         entity.IsActive = request.Entity.IsActive;
         entity.ModifiedOn = DateTime.UtcNow;
         // Update() is not called because the entity from FindAsync is tracked, so the changes are

@@ -40,7 +40,11 @@ namespace Ecommerce.Api
                     {
                         ValidationException validation => new ValidationProblemDetails(validation.Errors
                             .GroupBy(failure => failure.PropertyName)
-                            .ToDictionary(group => group.Key, group => group.Select(failure => failure.ErrorMessage).ToArray())),
+                            .ToDictionary(group => group.Key, group => group.Select(failure => failure.ErrorMessage).ToArray()))
+                        {
+                            // A rule thrown with a message alone carries its reason here.
+                            Detail = validation.Errors.Any() ? null : validation.Message
+                        },
                         DomainException or InvalidOperationException => new ProblemDetails { Title = error.Message },
                         KeyNotFoundException => new ProblemDetails { Status = StatusCodes.Status404NotFound, Title = error.Message },
                         _ => new ProblemDetails { Status = StatusCodes.Status500InternalServerError, Title = "An unexpected error occurred." }

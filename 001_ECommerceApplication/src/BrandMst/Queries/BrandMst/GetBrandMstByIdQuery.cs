@@ -10,13 +10,13 @@ namespace ECommerce.Application.BrandMst.Queries.BrandMst;
 public sealed record GetBrandMstByIdQuery(long BrandId) : IRequest<BrandMstResponse>;
 
 /// <summary>
-/// Returns only a brand that is active; an inactive or unknown id yields null rather than an error.
+/// Returns only a brand that is active and not deleted; any other id yields null rather than an error.
 /// </summary>
 public sealed class GetBrandMstByIdQueryHandler(IApplicationDbContext context) : IRequestHandler<GetBrandMstByIdQuery, BrandMstResponse>
 {
     public Task<BrandMstResponse> Handle(GetBrandMstByIdQuery request, CancellationToken cancellationToken) =>
         context.BrandMsts.AsNoTracking()
-            .Where(entity => entity.BrandId == request.BrandId && entity.IsActive)
+            .Where(entity => entity.BrandId == request.BrandId && entity.IsActive && !entity.IsDeleted)
             .Select(entity => new BrandMstResponse(entity.BrandId)
             {
                 BrandName = entity.BrandName,

@@ -16,13 +16,13 @@ public sealed class GetCategoryMstByIdQueryHandler : IRequestHandler<GetCategory
     public GetCategoryMstByIdQueryHandler(IApplicationDbContext context) => _context = context;
 
     /// <summary>
-    /// Returns null both for an unknown id and for an inactive category, so callers cannot tell the
-    /// two apart.
+    /// Returns null for an unknown id and for an inactive or deleted category, so callers cannot tell
+    /// them apart.
     /// </summary>
     public Task<CategoryMstResponse?> Handle(GetCategoryMstByIdQuery request, CancellationToken cancellationToken)
         => _context.CategoryMsts
             .AsNoTracking()
-            .Where(entity => entity.Id == request.CategoryId && entity.IsActive)
+            .Where(entity => entity.Id == request.CategoryId && entity.IsActive && !entity.IsDeleted)
             .Select(entity => new CategoryMstResponse(entity.Id)
             {
                 Name = entity.Name,

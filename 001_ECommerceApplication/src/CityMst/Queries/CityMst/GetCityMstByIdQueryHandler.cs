@@ -17,11 +17,11 @@ public sealed class GetCityMstByIdQueryHandler
 
     public Task<CityMstResponse?> Handle(GetCityMstByIdQuery request, CancellationToken cancellationToken)
     {
-        // Inactive cities are filtered out, so an existing but inactive city yields null just like
-        // an unknown id; SingleOrDefaultAsync throws if two rows share the id.
+        // Inactive and deleted cities are filtered out, so such a city yields null just like an
+        // unknown id; SingleOrDefaultAsync throws if two rows share the id.
         return _context.CityMsts
             .AsNoTracking()
-            .Where(entity => entity.CityId == request.CityId && entity.IsActive)
+            .Where(entity => entity.CityId == request.CityId && entity.IsActive && !entity.IsDeleted)
             .Select(entity => new CityMstResponse(entity.CityId)
             {
                 StateId = entity.StateId,

@@ -16,14 +16,14 @@ public sealed class GetCouponMstByIdQueryHandler : IRequestHandler<GetCouponMstB
     }
 
     /// <summary>
-    /// Returns null when no coupon has this id or the coupon is inactive, so an inactive coupon
-    /// cannot be told apart from a missing one.
+    /// Returns null when no coupon has this id or the coupon is inactive or deleted, so such a
+    /// coupon cannot be told apart from a missing one.
     /// </summary>
     public Task<CouponMstResponse> Handle(GetCouponMstByIdQuery request, CancellationToken cancellationToken)
     {
         return _context.CouponMsts
             .AsNoTracking()
-            .Where(entity => entity.CouponId == request.CouponId && entity.IsActive)
+            .Where(entity => entity.CouponId == request.CouponId && entity.IsActive && !entity.IsDeleted)
             .Select(entity => new CouponMstResponse(entity.CouponId)
             {
                 CouponCode = entity.CouponCode,

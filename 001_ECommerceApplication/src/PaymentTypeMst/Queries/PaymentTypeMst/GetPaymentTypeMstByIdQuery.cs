@@ -17,7 +17,7 @@ public sealed class GetPaymentTypeMstByIdQueryHandler(
         CancellationToken cancellationToken) =>
             context.PaymentTypeMsts
                 .AsNoTracking()
-                .Where(entity => entity.PmtTypeId == request.PmtTypeId && entity.IsActive == true)
+                .Where(entity => entity.PmtTypeId == request.PmtTypeId && entity.IsActive == true && !entity.IsDeleted)
                 .Select(entity => new PaymentTypeMstResponse(entity.PmtTypeId)
                 {
                     PaymentCode = entity.PaymentCode,

@@ -4,6 +4,6 @@ using MediatR;
 namespace ECommerce.Application.ProductMst.Queries.ProductMst;
 
 /// <summary>
-/// Takes no parameters, so it always asks for the whole catalogue, with no paging or filter.
+/// Takes no parameters, so it always asks for the whole active catalogue, with no paging.
 /// </summary>
 public sealed record GetProductMstsQuery : IRequest<IReadOnlyList<ProductMstResponse>>;

@@ -18,9 +18,11 @@ public sealed class GetProductMstsQueryHandler : IRequestHandler<GetProductMstsQ
         GetProductMstsQuery request,
         CancellationToken cancellationToken)
     {
-        // Select is the last operator, so EF Core can run ToResponse on the client after loading
-        // each row. An empty table gives an empty list, not null.
+        // Inactive (deleted) products are left out, as in the by-id query. Select is the last
+        // operator, so EF Core can run ToResponse on the client after loading each row. An empty
+        // table gives an empty list, not null.
         var productMsts = await _context.ProductMsts
+        .Where(e => e.IsActive)
         .Select(e => e.ToResponse())
         .ToListAsync(cancellationToken);
 

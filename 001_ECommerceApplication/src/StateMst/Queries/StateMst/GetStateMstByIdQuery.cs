@@ -9,7 +9,7 @@ namespace ECommerce.Application.StateMst.Queries.StateMst;
 public sealed record GetStateMstByIdQuery(long StateId) : IRequest<StateMstResponse?>;
 
 /// <summary>
-/// Only active states are returned; an inactive or unknown id yields null rather than an error.
+/// Only active, not deleted states are returned; any other id yields null rather than an error.
 /// </summary>
 public sealed class GetStateMstByIdQueryHandler(IApplicationDbContext context) : IRequestHandler<GetStateMstByIdQuery, StateMstResponse?>
 {
@@ -19,7 +19,7 @@ public sealed class GetStateMstByIdQueryHandler(IApplicationDbContext context) :
     public Task<StateMstResponse?> Handle(GetStateMstByIdQuery request, CancellationToken cancellationToken)
         => context.StateMsts
             .AsNoTracking()
-            .Where(entity => entity.StateId == request.StateId && entity.IsActive)
+            .Where(entity => entity.StateId == request.StateId && entity.IsActive && !entity.IsDeleted)
             .Select(entity => new StateMstResponse(entity.StateId)
             {
                 CountryId = entity.CountryId,

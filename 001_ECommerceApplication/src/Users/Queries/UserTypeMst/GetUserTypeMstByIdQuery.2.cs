@@ -7,8 +7,8 @@ using Microsoft.EntityFrameworkCore;
 namespace ECommerce.Application.Users.Queries.UserTypeMst;
 
 /// <summary>
-/// Looks up one user type by its number, whether active or not; deleted types are not filtered out
-/// here, unlike the list query.
+/// Looks up one user type by its number, whether active or not; deleted types are left out, as in
+/// the list query.
 /// </summary>
 public sealed class GetUserTypeMstByIdQueryHandler : IRequestHandler<GetUserTypeMstByIdQuery, UserTypeMstResponse>
 {
@@ -22,7 +22,7 @@ public sealed class GetUserTypeMstByIdQueryHandler : IRequestHandler<GetUserType
         // more than one row.
         return _context.UserTypeMsts
             .AsNoTracking()
-            .Where(userType => userType.UserTypeId == request.UserTypeId)
+            .Where(userType => userType.UserTypeId == request.UserTypeId && !userType.IsDeleted)
             .Select(userType => new UserTypeMstResponse(
                 userType.UserTypeId,
                 userType.UserTypeName,
