@@ -1,5 +1,7 @@
 using System.Net;
+using System.Net.Http.Headers;
 using System.Net.Http.Json;
+using System.Text.Json;
 using Ecommerce.Api.Models;
 using Xunit;
 
@@ -11,12 +13,20 @@ namespace Ecommerce.Api.Tests
         private readonly HttpClient _client = factory.CreateClient();
 
         [Fact]
-        public async Task Config_ReturnsBothSettings()
+        public async Task ConfigAndCache_AnswerSignedInCallersOnly()
         {
-            string text = await _client.GetStringAsync("/Config");
+            Assert.Equal(HttpStatusCode.Unauthorized, (await _client.GetAsync("/Config")).StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, (await _client.PostAsync("/Cache/template-key/shared", null)).StatusCode);
 
+            var registered = await _client.PostAsJsonAsync("/api/Auth/register", new { email = $"{Guid.NewGuid():N}@example.com", password = "secret123", firstName = "Dee", lastName = "Ray" });
+            var token = (await registered.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("data").GetProperty("token").GetString();
+            _client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+
+            string text = await _client.GetStringAsync("/Config");
             Assert.Contains("Here is the config value: important value", text);
             Assert.Contains("Here is the secret value: secret value", text);
+            (await _client.PostAsync("/Cache/template-key/shared", null)).EnsureSuccessStatusCode();
+            Assert.Equal("shared", await _client.GetStringAsync("/Cache/template-key"));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Text;
 using System.Text.Json;
 using Ecommerce.Api.Models;
 using Ecommerce.Api.Services;
@@ -7,6 +8,7 @@ using ECommerce.Application.Interfaces;
 using ECommerce.Domain.Exceptions.BaseException;
 using ECommerce.Infrastructure.Data;
 using FluentValidation;
+using Microsoft.AspNetCore.Authentication.JwtBearer;
 using Microsoft.AspNetCore.Diagnostics;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
@@ -15,6 +17,7 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using Microsoft.IdentityModel.Tokens;
 
 namespace Ecommerce.Api
 {
@@ -57,6 +60,7 @@ namespace Ecommerce.Api
             app.UseSwaggerUI();
             app.UseStaticFiles();
             app.UseRouting();
+            app.UseAuthentication();
             app.UseAuthorization();
             app.UseEndpoints(endpoints =>
             {
@@ -84,6 +88,15 @@ namespace Ecommerce.Api
             services.AddEndpointsApiExplorer();
             services.AddSwaggerGen();
             services.AddDistributedMemoryCache();
+            // [Authorize] routes take the bearer tokens that JwtTokenGenerator signs at login.
+            services.AddAuthentication(JwtBearerDefaults.AuthenticationScheme).AddJwtBearer();
+            services.AddOptions<JwtBearerOptions>(JwtBearerDefaults.AuthenticationScheme).Configure<IConfiguration>((options, configuration) =>
+                options.TokenValidationParameters = new TokenValidationParameters
+                {
+                    ValidIssuer = configuration["Jwt:Issuer"],
+                    ValidAudience = configuration["Jwt:Audience"],
+                    IssuerSigningKey = new SymmetricSecurityKey(Encoding.UTF8.GetBytes(configuration["Jwt:Key"]!))
+                });
         }
     }
 }

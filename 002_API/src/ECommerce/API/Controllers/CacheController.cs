@@ -1,10 +1,12 @@
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Caching.Distributed;
 
 namespace Ecommerce.Api.Controllers
 {
     [ApiController]
+    [Authorize]
     [Route("[controller]/{key}")]
     public class CacheController : ControllerBase
     {
