@@ -1,6 +1,8 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json.Nodes;
+using ECommerce.Infrastructure.Data;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Ecommerce.Api.Tests
@@ -32,6 +34,12 @@ namespace Ecommerce.Api.Tests
             });
 
             Assert.Equal("2025-03-01T10:00:00Z", (string?)read["pmtDate"]);
+            // The update keeps when the first payment was created: it still predates the second.
+            string text = (string)read["transactionId"]!;
+            using var scope = factory.Services.CreateScope();
+            var createdOn = scope.ServiceProvider.GetRequiredService<ApplicationDbContext>().PaymentMsts
+                .Where(payment => payment.TransactionId.StartsWith(text)).ToDictionary(payment => payment.TransactionId, payment => payment.CreatedOn);
+            Assert.True(createdOn[text + "u"] < createdOn[text + "b"]);
         }
 
         [Fact]

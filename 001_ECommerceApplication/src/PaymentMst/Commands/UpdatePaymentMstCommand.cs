@@ -20,17 +20,19 @@ public sealed class UpdatePaymentMstCommandHandler : IRequestHandler<UpdatePayme
         // The route id overwrites any key in the payload, so the body cannot redirect the update
         // to another row.
         request.Entity.PmtId = id;
-        // The lookup only confirms the row exists; its values are not merged into the update.
+        // The lookup confirms the row exists; of its values only who created it and when are kept.
         var entity = await _context.PaymentMsts.FindAsync(new object[] { id }, cancellationToken);
         var response = new PaymentMstResponse(request.Id);
         
         if (entity is null)
             return new CommandResult<PaymentMstResponse>(false, response, "PaymentMst was not found.");
 
+        request.Entity.CreatedBy = entity.CreatedBy;
+        request.Entity.CreatedOn = entity.CreatedOn;
         // Detaching is required because Update would otherwise fail on a second tracked instance
         // with the same key.
         _context.PaymentMsts.Entry(entity).State = EntityState.Detached;
-        // Every column is taken from the payload, so fields the caller leaves unset overwrite
+        // Every other column is taken from the payload, so fields the caller leaves unset overwrite
         // stored values.
         _context.PaymentMsts.Update(request.Entity);
         await _context.SaveChangesAsync(cancellationToken);

@@ -1,3 +1,4 @@
+using ECommerce.Application.Interfaces;
 using ECommerce.Application.StoreMst.Commands;
 using ECommerce.Domain.Entities.TenantEntity;
 using ECommerce.Domain.Exceptions;
@@ -17,25 +18,32 @@ public record CreateStoreMstCommand(StoreMstInput Data) : IRequest<int>;
 public class CreateStoreMstHandler : IRequestHandler<CreateStoreMstCommand, int>
 {
     private readonly ITenantUnitOfWork _tenantUnitOfWork;
+    private readonly IStoreSecretProtector _secretProtector;
+    private readonly IStoreLogoStorage _logoStorage;
 
-    public CreateStoreMstHandler(ITenantUnitOfWork tenantUnitOfWork)
+    public CreateStoreMstHandler(ITenantUnitOfWork tenantUnitOfWork, IStoreSecretProtector secretProtector, IStoreLogoStorage logoStorage)
     {
         _tenantUnitOfWork = tenantUnitOfWork;
+        _secretProtector = secretProtector;
+        _logoStorage = logoStorage;
     }
 
     public async Task<int> Handle(CreateStoreMstCommand request, CancellationToken cancellationToken)
     {
         var store = request.Data;
 
-        // Check if Name/Email already exists
+        // Check if Name/Email already exists; a store without an e-mail matches on its name alone
         var exists = _tenantUnitOfWork.Repository<StoreMst>()
             .Query()
-            .Any(x => x.Name == store.Name || x.Email == store.Email);
+            .Any(x => x.Name == store.Name || (store.Email != null && x.Email == store.Email));
 
         // A match on either field alone rejects the request, so a new name with an e-mail already
         // in use still fails. Nothing has been added at this point.
         if (exists)
             throw new DomainException($"StoreMst with Name '{store.Name}' or Email '{store.Email}' already exists.");
+
+        // Logos sent as image data URLs are saved first, so the entity holds their paths.
+        store = (await StoreLogoPersistence.SaveUploadedLogosAsync(store, _logoStorage, cancellationToken)).Store;
 
         var storeMst = new StoreMst
         {
@@ -60,7 +68,7 @@ public class CreateStoreMstHandler : IRequestHandler<CreateStoreMstCommand, int>
             SmtpHost = store.SmtpHost,
             SmtpPort = store.SmtpPort,
             SmtpFromEmail = store.SmtpFromEmail,
-            SmtpPassword = store.SmtpPassword,
+            SmtpPassword = string.IsNullOrWhiteSpace(store.SmtpPassword) ? null : _secretProtector.Protect(store.SmtpPassword),
             IsActive = store.IsActive
         };
 

@@ -1,3 +1,4 @@
+using ECommerce.Application.Interfaces;
 using ECommerce.Application.StoreMst.Commands;
 using ECommerce.Domain.Entities.TenantEntity;
 using ECommerce.Domain.Exceptions;
@@ -18,10 +19,14 @@ public record UpdateStoreMstCommand(int Id, StoreMstInput Data) : IRequest<bool>
 public class UpdateStoreMstHandler : IRequestHandler<UpdateStoreMstCommand, bool>
 {
     private readonly ITenantUnitOfWork _tenantUnitOfWork;
+    private readonly IStoreSecretProtector _secretProtector;
+    private readonly IStoreLogoStorage _logoStorage;
 
-    public UpdateStoreMstHandler(ITenantUnitOfWork tenantUnitOfWork)
+    public UpdateStoreMstHandler(ITenantUnitOfWork tenantUnitOfWork, IStoreSecretProtector secretProtector, IStoreLogoStorage logoStorage)
     {
         _tenantUnitOfWork = tenantUnitOfWork;
+        _secretProtector = secretProtector;
+        _logoStorage = logoStorage;
     }
 
     public async Task<bool> Handle(UpdateStoreMstCommand request, CancellationToken cancellationToken)
@@ -34,7 +39,8 @@ public class UpdateStoreMstHandler : IRequestHandler<UpdateStoreMstCommand, bool
         if (store == null)
             throw new NotFoundException(nameof(StoreMst), request.Id);
 
-        var input = request.Data;
+        // Logos sent as image data URLs are saved first, so the entity holds their paths.
+        var input = (await StoreLogoPersistence.SaveUploadedLogosAsync(request.Data, _logoStorage, cancellationToken)).Store;
 
         // Every field is overwritten. A null in Data clears the stored value instead of keeping
         // it, so callers must send the full record.
@@ -59,7 +65,7 @@ public class UpdateStoreMstHandler : IRequestHandler<UpdateStoreMstCommand, bool
         store.SmtpHost = input.SmtpHost;
         store.SmtpPort = input.SmtpPort;
         store.SmtpFromEmail = input.SmtpFromEmail;
-        store.SmtpPassword = input.SmtpPassword;
+        store.SmtpPassword = string.IsNullOrWhiteSpace(input.SmtpPassword) ? null : _secretProtector.Protect(input.SmtpPassword);
         store.IsActive = input.IsActive;
 
         await _tenantUnitOfWork.SaveChangesAsync(cancellationToken);
