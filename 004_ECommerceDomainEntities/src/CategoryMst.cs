@@ -18,10 +18,9 @@ public class CategoryMst : BaseEntity
     public CategoryMst() { }   
 
     /// <summary>
-    /// The parentId parameter is non-nullable, so this constructor always sets a parent value and
-    /// cannot leave ParentId null.
+    /// A null parentId makes a top-level category.
     /// </summary>
-    public CategoryMst(long id, string name, string slug, string description, long parentId, string imagePath, int sortOrder, bool isActive, long createdBy, DateTime createdOn, long modifiedBy, DateTime modifiedOn)
+    public CategoryMst(long id, string name, string slug, string description, long? parentId, string imagePath, int sortOrder, bool isActive, long createdBy, DateTime createdOn, long modifiedBy, DateTime modifiedOn)
     {
         Id = id;
         Name = name;
