@@ -13,8 +13,7 @@ public sealed class DeleteCouponCategoryMstCommandHandler(IApplicationDbContext 
 {
     public async Task<CommandResult<CouponCategoryMstResponse>> Handle(DeleteCouponCategoryMstCommand request, CancellationToken cancellationToken)
     {
-        // The id must be "CouponId:CategoryId"; the validator only checks it is not empty, so a
-        // missing part or non-numeric text throws here.
+        // The id is "CouponId:CategoryId"; the validator lets through only that shape.
         var keyParts = request.Id.Split(ToChar(':'));
         var firstKey = long.Parse(keyParts[0]);
         var secondKey = long.Parse(keyParts[1]);
@@ -39,6 +38,6 @@ public sealed class DeleteCouponCategoryMstCommandValidator : AbstractValidator<
 {
     public DeleteCouponCategoryMstCommandValidator()
     {
-        RuleFor(command => command.Id).NotEmpty();
+        RuleFor(command => command.Id).NotEmpty().Matches("^[0-9]{1,18}:[0-9]{1,18}$");
     }
 }

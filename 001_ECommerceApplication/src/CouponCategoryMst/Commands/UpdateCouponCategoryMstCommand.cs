@@ -14,8 +14,7 @@ public sealed class UpdateCouponCategoryMstCommandHandler(IApplicationDbContext 
 {
     public async Task<CommandResult<CouponCategoryMstResponse>> Handle(UpdateCouponCategoryMstCommand request, CancellationToken cancellationToken)
     {
-        // Same "CouponId:CategoryId" parse as delete; a malformed id throws because only emptiness
-        // is validated.
+        // Same "CouponId:CategoryId" parse as delete; the validator lets through only that shape.
         var keyParts = request.Id.Split(ToChar(':'));
         var firstKey = long.Parse(keyParts[0]);
         var secondKey = long.Parse(keyParts[1]);
@@ -44,7 +43,7 @@ public sealed class UpdateCouponCategoryMstCommandValidator : AbstractValidator<
 {
     public UpdateCouponCategoryMstCommandValidator()
     {
-        RuleFor(command => command.Id).NotEmpty();
+        RuleFor(command => command.Id).NotEmpty().Matches("^[0-9]{1,18}:[0-9]{1,18}$");
         RuleFor(command => command.Entity).NotNull();
     }
 }

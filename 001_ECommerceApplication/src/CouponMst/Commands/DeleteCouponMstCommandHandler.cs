@@ -18,12 +18,12 @@ public sealed class DeleteCouponMstCommandHandler : IRequestHandler<DeleteCoupon
         DeleteCouponMstCommand request,
         CancellationToken cancellationToken)
     {
-        // FindAsync looks up by key alone. A coupon that is already soft-deleted is still found
-        // and gets marked again, which moves DeletedOn forward.
+        // FindAsync looks up by key alone; a coupon that is already soft-deleted counts as not
+        // found, so its DeletedOn stays.
         var entity = await _context.CouponMsts.FindAsync([request.Id], cancellationToken);
         var response = new CouponMstResponse(request.Id);
 
-        if (entity is null)
+        if (entity is null || entity.IsDeleted)
         {
             return new CommandResult<CouponMstResponse>(false, response, "CouponMst was not found.");
         }

@@ -51,7 +51,7 @@ public sealed class DeleteCouponOrderMstCommandValidator : AbstractValidator<Del
 {
     public DeleteCouponOrderMstCommandValidator()
     {
-        // Rejects null or empty Id before the handler splits it into key parts.
-        RuleFor(command => command.Id).NotEmpty();
+        // Rejects an Id that is not two numbers joined by ':' before the handler splits it into key parts.
+        RuleFor(command => command.Id).NotEmpty().Matches("^[0-9]{1,18}:[0-9]{1,18}$");
     }
 }

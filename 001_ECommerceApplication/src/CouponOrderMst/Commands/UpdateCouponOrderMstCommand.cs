@@ -53,7 +53,7 @@ public sealed class UpdateCouponOrderMstCommandValidator : AbstractValidator<Upd
     public UpdateCouponOrderMstCommandValidator()
     {
         // Both the Id and the entity body are required before the handler runs.
-        RuleFor(command => command.Id).NotEmpty();
+        RuleFor(command => command.Id).NotEmpty().Matches("^[0-9]{1,18}:[0-9]{1,18}$");
         RuleFor(command => command.Entity).NotNull();
     }
 }

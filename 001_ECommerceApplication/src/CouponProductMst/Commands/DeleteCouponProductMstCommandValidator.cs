@@ -5,7 +5,7 @@ namespace ECommerce.Application.CouponProductMst.Commands;
 public sealed class DeleteCouponProductMstCommandValidator : AbstractValidator<DeleteCouponProductMstCommand>
 {
     /// <summary>
-    /// Only checks non-empty; the handler still expects the "CouponId:PrdId" shape.
+    /// Checks the "CouponId:PrdId" shape that the handler parses.
     /// </summary>
-    public DeleteCouponProductMstCommandValidator() => RuleFor(command => command.Id).NotEmpty();
+    public DeleteCouponProductMstCommandValidator() => RuleFor(command => command.Id).NotEmpty().Matches("^[0-9]{1,18}:[0-9]{1,18}$");
 }

@@ -6,8 +6,8 @@ public sealed class UpdateCouponProductMstCommandValidator : AbstractValidator<U
 {
     public UpdateCouponProductMstCommandValidator()
     {
-        // Shape and numeric content of the key are checked later by the handler, not here.
-        RuleFor(command => command.Id).NotEmpty();
+        // Two numbers joined by ':', so the handler's parse of the key cannot fail.
+        RuleFor(command => command.Id).NotEmpty().Matches("^[0-9]{1,18}:[0-9]{1,18}$");
         RuleFor(command => command.Entity).NotNull();
     }
 }

@@ -26,6 +26,7 @@ public sealed class DeletePaymentTypeMstCommandHandler(IApplicationDbContext con
         entity.IsDeleted = true;
         // Stored in UTC so the time does not depend on the server's time zone.
         entity.DeletedOn = DateTime.UtcNow;
+        entity.ModifiedBy = request.ModifiedBy;
 
         context.PaymentTypeMsts.Update(entity);
         await context.SaveChangesAsync(cancellationToken);
