@@ -75,7 +75,7 @@ namespace Ecommerce.Api
             services.AddValidatorsFromAssemblyContaining<ApplicationAssembly>();
             services.AddDbContext<ApplicationDbContext>((provider, options) => options.UseNpgsql(provider.GetRequiredService<IConfiguration>().GetConnectionString("DefaultConnection")));
             services.AddScoped<IApplicationDbContext>(provider => provider.GetRequiredService<ApplicationDbContext>());
-            services.AddSingleton<IPasswordHashNode, PasswordHashNode>();
+            services.AddSingleton<IPasswordHasher, PasswordHasher>();
             services.AddSingleton<IJwtTokenGenerator, JwtTokenGenerator>();
             services.AddSingleton<IStoreLogoStorage, StoreLogoStorage>();
             services.AddSingleton<IStoreSecretProtector, StoreSecretProtector>();

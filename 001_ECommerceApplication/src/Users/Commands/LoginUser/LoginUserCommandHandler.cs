@@ -5,10 +5,10 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.Users.Commands.LoginUser;
 
-public sealed class LoginUserCommandHandler(IApplicationDbContext context, IPasswordHashNode passwordHasher, IJwtTokenGenerator tokenGenerator) : IRequestHandler<LoginUserCommand, LoginUserResponse>
+public sealed class LoginUserCommandHandler(IApplicationDbContext context, IPasswordHasher passwordHasher, IJwtTokenGenerator tokenGenerator) : IRequestHandler<LoginUserCommand, LoginUserResponse>
 {
     private readonly IApplicationDbContext _context = context;
-    private readonly IPasswordHashNode _passwordHasher = passwordHasher;
+    private readonly IPasswordHasher _passwordHasher = passwordHasher;
     private readonly IJwtTokenGenerator _tokenGenerator = tokenGenerator;
 
     public async Task<LoginUserResponse> Handle(LoginUserCommand request, CancellationToken cancellationToken)

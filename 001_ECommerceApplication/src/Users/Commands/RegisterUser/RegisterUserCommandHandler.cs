@@ -6,10 +6,10 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.Users.Commands.RegisterUser;
 
-public sealed class RegisterUserCommandHandler(IApplicationDbContext context, IPasswordHashNode passwordHasher, IJwtTokenGenerator tokenGenerator) : IRequestHandler<RegisterUserCommand, RegisterUserResponse>
+public sealed class RegisterUserCommandHandler(IApplicationDbContext context, IPasswordHasher passwordHasher, IJwtTokenGenerator tokenGenerator) : IRequestHandler<RegisterUserCommand, RegisterUserResponse>
 {
     private readonly IApplicationDbContext _context = context;
-    private readonly IPasswordHashNode _passwordHasher = passwordHasher;
+    private readonly IPasswordHasher _passwordHasher = passwordHasher;
     private readonly IJwtTokenGenerator _tokenGenerator = tokenGenerator;
 
     public async Task<RegisterUserResponse> Handle(RegisterUserCommand request, CancellationToken cancellationToken)

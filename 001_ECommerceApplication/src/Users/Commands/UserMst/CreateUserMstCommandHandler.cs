@@ -7,10 +7,10 @@ using Microsoft.EntityFrameworkCore;
 
 namespace ECommerce.Application.Users.Commands.UserMst;
 
-public sealed class CreateUserMstCommandHandler(IApplicationDbContext context, IPasswordHashNode passwordHasher) : IRequestHandler<CreateUserMstCommand, UserMstResponse>
+public sealed class CreateUserMstCommandHandler(IApplicationDbContext context, IPasswordHasher passwordHasher) : IRequestHandler<CreateUserMstCommand, UserMstResponse>
 {
     private readonly IApplicationDbContext _context = context;
-    private readonly IPasswordHashNode _passwordHasher = passwordHasher;
+    private readonly IPasswordHasher _passwordHasher = passwordHasher;
 
     public async Task<UserMstResponse> Handle(CreateUserMstCommand request, CancellationToken cancellationToken)
     {

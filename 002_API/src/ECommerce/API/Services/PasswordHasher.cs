@@ -3,7 +3,7 @@ using ECommerce.Application.Interfaces;
 namespace Ecommerce.Api.Services
 {
     /// <summary>Hashes and checks passwords with BCrypt; the salt is kept inside the hash.</summary>
-    public class PasswordHashNode : IPasswordHashNode
+    public class PasswordHasher : IPasswordHasher
     {
         public string HashPassword(string password) => BCrypt.Net.BCrypt.HashPassword(password);
 

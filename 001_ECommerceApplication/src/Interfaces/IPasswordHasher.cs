@@ -1,6 +1,6 @@
 namespace ECommerce.Application.Interfaces
 {
-    public interface IPasswordHashNode
+    public interface IPasswordHasher
     {
         string HashPassword(string password);
         bool VerifyPassword(string password, string hashedPassword);
