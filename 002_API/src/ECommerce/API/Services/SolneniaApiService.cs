@@ -34,8 +34,7 @@ namespace Ecommerce.Api.Services
 
             var final = await response.Content.ReadAsStringAsync();
 
-            var returned = JsonSerializer.Deserialize<T>(final, JsonSerializerOptions.Web);
-            return returned;
+            return JsonSerializer.Deserialize<T>(final, JsonSerializerOptions.Web);
         }
     }
 }
