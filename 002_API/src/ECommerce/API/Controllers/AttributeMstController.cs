@@ -9,7 +9,7 @@ using ECommerce.Application.AttributeOptionsMst.Response;
 
 namespace ECommerce.API.Controllers;
 
-/// BASE_STANDARDS.md: Only Mediator Send() in controllers. Thin orchestration.
+/// Only Mediator Send() in controllers. Thin orchestration.
 [ApiController]
 [Route("api/attribute-mst")]
 public sealed class AttributeMstController : ControllerBase

@@ -7,7 +7,7 @@ using ECommerce.Application.AttributeOptionsMst.Response;
 
 namespace ECommerce.API.Controllers;
 
-/// BASE_STANDARDS.md: Only Mediator Send() in controllers. Thin orchestration.
+/// Only Mediator Send() in controllers. Thin orchestration.
 [ApiController]
 [Route("api/attribute-options-mst")]
 public sealed class AttributeOptionsMstController : ControllerBase

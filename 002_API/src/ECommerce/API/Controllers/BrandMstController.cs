@@ -7,7 +7,7 @@ using ECommerce.Application.BrandMst.Response;
 
 namespace ECommerce.API.Controllers;
 
-/// BASE_STANDARDS.md: Only Mediator Send() in controllers. Thin orchestration.
+/// Only Mediator Send() in controllers. Thin orchestration.
 [ApiController]
 [Route("api/brand-mst")]
 public sealed class BrandMstController : ControllerBase

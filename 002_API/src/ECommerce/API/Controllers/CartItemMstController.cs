@@ -7,7 +7,7 @@ using ECommerce.Application.CartItemMst.Response;
 
 namespace ECommerce.API.Controllers;
 
-/// BASE_STANDARDS.md: Only Mediator Send() in controllers. Thin orchestration.
+/// Only Mediator Send() in controllers. Thin orchestration.
 [ApiController]
 [Route("api/cart-item-mst")]
 public sealed class CartItemMstController : ControllerBase

@@ -7,7 +7,7 @@ using ECommerce.Application.CartMst.Response;
 
 namespace ECommerce.API.Controllers;
 
-/// BASE_STANDARDS.md: Only Mediator Send() in controllers. Thin orchestration.
+/// Only Mediator Send() in controllers. Thin orchestration.
 [ApiController]
 [Route("api/cart-mst")]
 public sealed class CartMstController : ControllerBase

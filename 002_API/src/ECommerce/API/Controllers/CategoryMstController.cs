@@ -7,7 +7,7 @@ using ECommerce.Application.Common;
 
 namespace ECommerce.API.Controllers;
 
-/// BASE_STANDARDS.md: Only Mediator Send() in controllers. Thin orchestration.
+/// Only Mediator Send() in controllers. Thin orchestration.
 [ApiController]
 [Route("api/category-mst")]
 public sealed class CategoryMstController : ControllerBase
