@@ -21,7 +21,7 @@ public sealed class GetCartItemMstsQueryHandler : IRequestHandler<GetCartItemMst
 
     public async Task<IReadOnlyList<CartItemMstResponse>> Handle(GetCartItemMstsQuery request, CancellationToken cancellationToken)
     {
-        IReadOnlyList<CartItemMstResponse> response = await _context.CartItemMsts
+        return await _context.CartItemMsts
             .AsNoTracking()
             .Where(entity => entity.IsActive)
             .OrderBy(entity => entity.CItemId)
@@ -35,8 +35,6 @@ public sealed class GetCartItemMstsQueryHandler : IRequestHandler<GetCartItemMst
                 IsActive = entity.IsActive
             })
             .ToListAsync(cancellationToken);
-
-        return response;
     }
 }
 
