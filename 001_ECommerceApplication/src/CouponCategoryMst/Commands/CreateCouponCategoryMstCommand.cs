@@ -3,7 +3,6 @@ using ECommerce.Application.CouponCategoryMst.Response;
 using ECommerce.Application.Interfaces;
 using FluentValidation;
 using MediatR;
-using static System.Convert;
 
 namespace ECommerce.Application.CouponCategoryMst.Commands;
 
@@ -17,7 +16,7 @@ public sealed class CreateCouponCategoryMstCommandHandler(IApplicationDbContext 
 
         await context.SaveChangesAsync(cancellationToken);
         // The returned id uses the same "CouponId:CategoryId" form that the by-id query validates.
-        return new CommandResult<CouponCategoryMstResponse>(true, new CouponCategoryMstResponse(string.Join(ToChar(':'), request.Entity.CouponId, request.Entity.CategoryId)), "CouponCategoryMst created.");
+        return new CommandResult<CouponCategoryMstResponse>(true, new CouponCategoryMstResponse(string.Join(':', request.Entity.CouponId, request.Entity.CategoryId)), "CouponCategoryMst created.");
     }
 }
 

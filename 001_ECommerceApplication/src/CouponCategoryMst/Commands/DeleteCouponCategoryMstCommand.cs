@@ -3,7 +3,6 @@ using ECommerce.Application.CouponCategoryMst.Response;
 using ECommerce.Application.Interfaces;
 using FluentValidation;
 using MediatR;
-using static System.Convert;
 
 namespace ECommerce.Application.CouponCategoryMst.Commands;
 
@@ -14,7 +13,7 @@ public sealed class DeleteCouponCategoryMstCommandHandler(IApplicationDbContext 
     public async Task<CommandResult<CouponCategoryMstResponse>> Handle(DeleteCouponCategoryMstCommand request, CancellationToken cancellationToken)
     {
         // The id is "CouponId:CategoryId"; the validator lets through only that shape.
-        var keyParts = request.Id.Split(ToChar(':'));
+        var keyParts = request.Id.Split(':');
         var firstKey = long.Parse(keyParts[0]);
         var secondKey = long.Parse(keyParts[1]);
         // Key order must match the entity's composite key: coupon first, then category.

@@ -4,7 +4,6 @@ using ECommerce.Application.Interfaces;
 using FluentValidation;
 using MediatR;
 using Microsoft.EntityFrameworkCore;
-using static System.Convert;
 
 namespace ECommerce.Application.CouponCategoryMst.Commands;
 
@@ -15,7 +14,7 @@ public sealed class UpdateCouponCategoryMstCommandHandler(IApplicationDbContext 
     public async Task<CommandResult<CouponCategoryMstResponse>> Handle(UpdateCouponCategoryMstCommand request, CancellationToken cancellationToken)
     {
         // Same "CouponId:CategoryId" parse as delete; the validator lets through only that shape.
-        var keyParts = request.Id.Split(ToChar(':'));
+        var keyParts = request.Id.Split(':');
         var firstKey = long.Parse(keyParts[0]);
         var secondKey = long.Parse(keyParts[1]);
         // The route id overwrites whatever keys the body carried, so the update cannot move a link
