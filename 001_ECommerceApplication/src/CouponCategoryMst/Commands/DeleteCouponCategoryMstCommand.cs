@@ -14,10 +14,10 @@ public sealed class DeleteCouponCategoryMstCommandHandler(IApplicationDbContext 
     {
         // The id is "CouponId:CategoryId"; the validator lets through only that shape.
         var keyParts = request.Id.Split(':');
-        var firstKey = long.Parse(keyParts[0]);
-        var secondKey = long.Parse(keyParts[1]);
+        var couponId = long.Parse(keyParts[0]);
+        var categoryId = long.Parse(keyParts[1]);
         // Key order must match the entity's composite key: coupon first, then category.
-        var entity = await context.CouponCategoryMsts.FindAsync(new object?[] { firstKey, secondKey }, cancellationToken);
+        var entity = await context.CouponCategoryMsts.FindAsync(new object?[] { couponId, categoryId }, cancellationToken);
         var response = new CouponCategoryMstResponse(request.Id);
 
         if (entity is null)

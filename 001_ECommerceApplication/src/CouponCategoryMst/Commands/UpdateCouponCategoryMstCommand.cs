@@ -15,15 +15,15 @@ public sealed class UpdateCouponCategoryMstCommandHandler(IApplicationDbContext 
     {
         // Same "CouponId:CategoryId" parse as delete; the validator lets through only that shape.
         var keyParts = request.Id.Split(':');
-        var firstKey = long.Parse(keyParts[0]);
-        var secondKey = long.Parse(keyParts[1]);
+        var couponId = long.Parse(keyParts[0]);
+        var categoryId = long.Parse(keyParts[1]);
         // The route id overwrites whatever keys the body carried, so the update cannot move a link
         // to another pair.
-        request.Entity.CouponId = firstKey;
-        request.Entity.CategoryId = secondKey;
+        request.Entity.CouponId = couponId;
+        request.Entity.CategoryId = categoryId;
         // Only checks existence; AsNoTracking keeps this copy untracked so Update below can attach
         // the incoming entity, which is what gets saved, without a tracking conflict.
-        var entity = await context.CouponCategoryMsts.AsNoTracking().FirstOrDefaultAsync(e => e.CouponId == firstKey && e.CategoryId == secondKey, cancellationToken);
+        var entity = await context.CouponCategoryMsts.AsNoTracking().FirstOrDefaultAsync(e => e.CouponId == couponId && e.CategoryId == categoryId, cancellationToken);
 
         var response = new CouponCategoryMstResponse(request.Id);
         if (entity is null)

@@ -24,11 +24,11 @@ public sealed class DeleteCouponOrderMstCommandHandler : IRequestHandler<DeleteC
         // Id holds two numeric key parts joined by one separator character; the first is the
         // coupon key and the second the order key.
         var keyParts = request.Id.Split(Convert.ToChar(58));
-        var firstKey = long.Parse(keyParts[0]);
-        var secondKey = long.Parse(keyParts[1]);
+        var couponId = long.Parse(keyParts[0]);
+        var orderId = long.Parse(keyParts[1]);
         // Key values must be passed in the entity's composite key order, coupon first and then
         // order, or FindAsync will match the wrong columns.
-        var entity = await _context.CouponOrderMsts.FindAsync(new object?[] { firstKey, secondKey }, cancellationToken);
+        var entity = await _context.CouponOrderMsts.FindAsync(new object?[] { couponId, orderId }, cancellationToken);
         // The response echoes the caller's composite Id string on both the success and not-found
         // paths.
         var response = new CouponOrderMstResponse(request.Id);

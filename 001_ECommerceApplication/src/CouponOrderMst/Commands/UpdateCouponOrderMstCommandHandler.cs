@@ -23,16 +23,16 @@ public sealed class UpdateCouponOrderMstCommandHandler : IRequestHandler<UpdateC
     public async Task<CommandResult<CouponOrderMstResponse>> Handle(UpdateCouponOrderMstCommand request, CancellationToken cancellationToken)
     {
         var keyParts = request.Id.Split(Convert.ToChar(58));
-        var firstKey = long.Parse(keyParts[0]);
-        var secondKey = long.Parse(keyParts[1]);
+        var couponId = long.Parse(keyParts[0]);
+        var orderId = long.Parse(keyParts[1]);
         // The key fields on the supplied entity are overwritten from Id, so any key values in the
         // request body are ignored. For example, an Id of "7", then the separator, then "42" saves
         // the entity as coupon 7 and order 42.
-        request.Entity.CouponId = firstKey;
-        request.Entity.OdrId = secondKey;
+        request.Entity.CouponId = couponId;
+        request.Entity.OdrId = orderId;
         // The lookup only confirms that the row exists; its values are not merged into the
         // supplied entity, and AsNoTracking leaves Update below free to attach the supplied one.
-        var entity = await _context.CouponOrderMsts.AsNoTracking().FirstOrDefaultAsync(e => e.CouponId == firstKey && e.OdrId == secondKey, cancellationToken);
+        var entity = await _context.CouponOrderMsts.AsNoTracking().FirstOrDefaultAsync(e => e.CouponId == couponId && e.OdrId == orderId, cancellationToken);
         var response = new CouponOrderMstResponse(request.Id);
 
         if (entity is null)

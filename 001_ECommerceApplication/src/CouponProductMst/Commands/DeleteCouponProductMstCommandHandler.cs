@@ -19,10 +19,10 @@ public sealed class DeleteCouponProductMstCommandHandler : IRequestHandler<Delet
         var keyParts = request.Id.Split(Convert.ToChar(":"), StringSplitOptions.None);
         // Key order matters: the first part is CouponId and the second is PrdId, matching the
         // order passed to FindAsync below. For "12:340", CouponId is 12 and PrdId is 340.
-        var firstKey = long.Parse(keyParts[0]);
-        var secondKey = long.Parse(keyParts[1]);
+        var couponId = long.Parse(keyParts[0]);
+        var productId = long.Parse(keyParts[1]);
         // FindAsync returns a tracked entity, so the flag change below is persisted on save.
-        var entity = await _context.CouponProductMsts.FindAsync(new object[] { firstKey, secondKey }, cancellationToken);
+        var entity = await _context.CouponProductMsts.FindAsync(new object[] { couponId, productId }, cancellationToken);
         var response = new CouponProductMstResponse(request.Id);
 
         if (entity is null)

@@ -17,18 +17,18 @@ public sealed class UpdateCouponProductMstCommandHandler : IRequestHandler<Updat
     {
         // Identifier uses the composite-key format "CouponId:PrdId" (split on ':').
         var keyParts = request.Id.Split(Convert.ToChar(":"), StringSplitOptions.None);
-        var firstKey = long.Parse(keyParts[0]);
-        var secondKey = long.Parse(keyParts[1]);
+        var couponId = long.Parse(keyParts[0]);
+        var productId = long.Parse(keyParts[1]);
 
         // Keys come from the identifier; overwrite the posted keys to keep the route authoritative.
-        request.Entity.CouponId = firstKey;
-        request.Entity.PrdId = secondKey;
+        request.Entity.CouponId = couponId;
+        request.Entity.PrdId = productId;
 
         // Existence check only; AsNoTracking keeps this copy untracked so Update below can attach
         // the posted entity with the same key without a tracking conflict.
         var entity = await _context.CouponProductMsts
             .AsNoTracking()
-            .FirstOrDefaultAsync(e => e.CouponId == firstKey && e.PrdId == secondKey, cancellationToken);
+            .FirstOrDefaultAsync(e => e.CouponId == couponId && e.PrdId == productId, cancellationToken);
         var response = new CouponProductMstResponse(request.Id);
 
         if (entity is null)
