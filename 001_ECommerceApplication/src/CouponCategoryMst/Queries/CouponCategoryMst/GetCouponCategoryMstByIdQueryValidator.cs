@@ -11,7 +11,7 @@ public sealed class GetCouponCategoryMstByIdQueryValidator : AbstractValidator<G
     {
         // The query Id is the encoded composite key, not a standalone natural key.
         RuleFor(command => command.Id)
-            .Must(v => v is not null && v.Split(':') is { Length: 2 } f && long.TryParse(f[0], out var p) && p > 0 && long.TryParse(f[1], out var s) && s > 0)
+            .Must(v => v is not null && v.Split(':') is { Length: 2 } parts && long.TryParse(parts[0], out var couponId) && couponId > 0 && long.TryParse(parts[1], out var categoryId) && categoryId > 0)
             .WithMessage("Id must contain two positive long identifiers separated by ':'.");
     }
 }
