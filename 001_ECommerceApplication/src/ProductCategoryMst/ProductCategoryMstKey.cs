@@ -9,9 +9,9 @@ internal static class ProductCategoryMstKey
     /// "12" all fail.
     /// </summary>
     public static IRuleBuilderOptions<T, string> MustBeProductCategoryKey<T>(this IRuleBuilder<T, string> rule) =>
-        rule.Must(v => v is not null
-                && v.Split(':') is { Length: 2 } f
-                && long.TryParse(f[0], out var a) && a > 0
-                && long.TryParse(f[1], out var b) && b > 0)
+        rule.Must(key => key is not null
+                && key.Split(':') is { Length: 2 } parts
+                && long.TryParse(parts[0], out var productId) && productId > 0
+                && long.TryParse(parts[1], out var categoryId) && categoryId > 0)
             .WithMessage("Id must contain two positive long identifiers separated by ':'.");
 }
