@@ -16,12 +16,11 @@ public sealed class UpdatePaymentMstCommandHandler : IRequestHandler<UpdatePayme
     
     public async Task<CommandResult<PaymentMstResponse>> Handle(UpdatePaymentMstCommand request, CancellationToken cancellationToken)
     {
-        var id = request.Id;
         // The route id overwrites any key in the payload, so the body cannot redirect the update
         // to another row.
-        request.Entity.PmtId = id;
+        request.Entity.PmtId = request.Id;
         // The lookup confirms the row exists; of its values only who created it and when are kept.
-        var entity = await _context.PaymentMsts.FindAsync(new object[] { id }, cancellationToken);
+        var entity = await _context.PaymentMsts.FindAsync(new object[] { request.Id }, cancellationToken);
         var response = new PaymentMstResponse(request.Id);
         
         if (entity is null)

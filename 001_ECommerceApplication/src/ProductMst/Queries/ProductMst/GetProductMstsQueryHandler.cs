@@ -21,11 +21,9 @@ public sealed class GetProductMstsQueryHandler : IRequestHandler<GetProductMstsQ
         // Inactive (deleted) products are left out, as in the by-id query. Select is the last
         // operator, so EF Core can run ToResponse on the client after loading each row. An empty
         // table gives an empty list, not null.
-        var productMsts = await _context.ProductMsts
+        return await _context.ProductMsts
         .Where(e => e.IsActive)
         .Select(e => e.ToResponse())
         .ToListAsync(cancellationToken);
-
-        return productMsts;
     }
 }
