@@ -87,7 +87,7 @@ public sealed class CreateProductMstCommandValidator : AbstractValidator<CreateP
     {
         RuleFor(command => command.Entity).NotNull();
         RuleFor(command => command.Images)
-            .Must(images => images is null || images.Count <= 5)
+            .Must(images => images is null || images.Count <= ProductImagePersistence.MaxImages)
             .WithMessage("A product can have at most 5 images.");
         // With one or more images the index must point inside the list, e.g. 0 to 2 for 3 images;
         // with no images or a null list the index must be null.

@@ -9,7 +9,7 @@ using ProductImagesMst = ECommerce.Domain.Entities.ProductImagesMst;
 
 internal static class ProductImagePersistence
 {
-    private const int MaxImages = 5;
+    internal const int MaxImages = 5;
 
     public static async Task<ProductImagePersistenceResult> ApplyAsync(
         IApplicationDbContext context,

@@ -22,7 +22,7 @@ public sealed class UpdateProductMstCommandValidator : AbstractValidator<UpdateP
 
         // A null image list passes; only a list longer than five fails.
         RuleFor(command => command.Images)
-            .Must(images => images is null || images.Count <= 5)
+            .Must(images => images is null || images.Count <= ProductImagePersistence.MaxImages)
             .WithMessage("A product can have at most 5 images.");
 
         // An absent index always passes; a present index needs a non-empty image list and must
