@@ -14,7 +14,7 @@ public sealed class UpdateStateMstCommandHandler : IRequestHandler<UpdateStateMs
     public async Task<CommandResult<StateMstResponse>> Handle(UpdateStateMstCommand request, CancellationToken cancellationToken)
     {
         var entity = await _context.StateMsts.FindAsync([request.Id], cancellationToken);
-        if (entity is null) { var notFound = new StateMstResponse(request.Id); return new CommandResult<StateMstResponse>(false, notFound, "StateMst was not found."); }
+        if (entity is null) { return new CommandResult<StateMstResponse>(false, new StateMstResponse(request.Id), "StateMst was not found."); }
         entity.StateCode = request.Entity.StateCode; entity.StateName = request.Entity.StateName; entity.CountryId = request.Entity.CountryId; entity.IsActive = request.Entity.IsActive; entity.ModifiedBy = request.Entity.ModifiedBy; entity.ModifiedOn = DateTime.UtcNow;
         await _context.SaveChangesAsync(cancellationToken);
         return new CommandResult<StateMstResponse>(true, new StateMstResponse(request.Id), "StateMst updated.");
